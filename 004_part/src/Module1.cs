@@ -7,7 +7,7 @@ internal partial class Module1
 {
     internal unsafe static  void RemoveAllStrings(CStringArray* a)
     {
-        bqo(a, 0, -1);
+        StringArraySetSize(a, 0, -1);
     }
 
     /// <summary>
@@ -83,13 +83,13 @@ internal partial class Module1
     internal unsafe static  int AddUInt(CUIntArray* a, uint newElement)
     {
         int index = *(int*)((IntPtr)a + 8);
-        bqr(a, index, newElement);
+        UIntArraySetAtGrow(a, index, newElement);
         return index;
     }
 
     internal unsafe static  void RemoveAllUInts(CUIntArray* a)
     {
-        bqs(a, 0, -1);
+        UIntArraySetSize(a, 0, -1);
     }
 
     internal unsafe static  int GetUIntCount(CUIntArray* a)
@@ -328,7 +328,7 @@ internal partial class Module1
 
     internal unsafe static  CRuntimeClass* GetWinAppRuntimeClass()
     {
-        return bqy();
+        return WinAppExRuntimeClass();
     }
 
     internal unsafe static  int IsAppBaseReady(CHitbaseWinAppBase* a)
@@ -338,7 +338,7 @@ internal partial class Module1
 
     internal unsafe static  int InitWinAppBase(CHitbaseWinAppBase* a)
     {
-        return bqv((CWinAppEx*)a);
+        return WinAppExInitInstance((CWinAppEx*)a);
     }
 
     internal unsafe static  AFX_MSGMAP* GetWinAppMessageMap(CHitbaseWinAppBase* a)
@@ -429,20 +429,20 @@ internal partial class Module1
             case 111:
             case 1002:
             case 1003:
-                bre((CDialog*)a, commandId);
+                DialogEndDialog((CDialog*)a, commandId);
                 return 1;
             case 1018:
-                *(int*)((IntPtr)a + 152) = (int)brd((CWnd*)a, 1018);
+                *(int*)((IntPtr)a + 152) = (int)WndIsDlgButtonChecked((CWnd*)a, 1018);
                 break;
         }
-        return brc((CWnd*)a, wParam, lParam);
+        return WndOnCommand((CWnd*)a, wParam, lParam);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static  bool StringsDiffer(cf* str1, cf* str2)
     {
         sbyte result;
-        if (bqz(str1, bps((ao*)str2)) == 0)
+        if (StringCompare(str1, StringGetText((ao*)str2)) == 0)
         {
             result = 0;
         }
@@ -455,7 +455,7 @@ internal partial class Module1
 
     internal unsafe static  int CreateDialogById(CDialog* a, uint nIDTemplate, CWnd* pParentWnd)
     {
-        return axp(a, (ushort)nIDTemplate, pParentWnd);
+        return DialogCreate(a, (ushort)nIDTemplate, pParentWnd);
     }
 
     internal static uint GetDefaultMode()
@@ -485,8 +485,8 @@ internal partial class Module1
 
     internal unsafe static  void OnHyperlinkDestroy(CHyperlinkStatic* a)
     {
-        brq((CWnd*)a);
-        bpo((CGdiObject*)((IntPtr)a + 124));
+        WndOnDestroy((CWnd*)a);
+        GdiObjectDeleteObject((CGdiObject*)((IntPtr)a + 124));
     }
 
     /// <summary>
@@ -495,10 +495,10 @@ internal partial class Module1
     /// </summary>
     internal unsafe static  void InitHyperlinkStatic(CHyperlinkStatic* a)
     {
-        bpm((CWnd*)a, 0u, 256u, 1u);
-        bpe((CWnd*)a, (cf*)((IntPtr)a + 116));
+        WndModifyStyle((CWnd*)a, 0u, 256u, 1u);
+        WndGetWindowText((CWnd*)a, (cf*)((IntPtr)a + 116));
         *(sbyte*)((IntPtr)a + 142) = 0;
-        bqa((CWnd*)a);
+        WndPreSubclassWindow((CWnd*)a);
     }
 
     /// <summary>
@@ -538,7 +538,7 @@ internal partial class Module1
 
     internal unsafe static  int CreateFontFromLogFont(CFont* a, tagLOGFONTW* lpLogFont)
     {
-        return boz((CGdiObject*)a, (void*)CreateFontIndirectW(lpLogFont));
+        return GdiObjectAttach((CGdiObject*)a, (void*)CreateFontIndirectW(lpLogFont));
     }
 
     internal unsafe static  int GetGdiObject(CGdiObject* a, int nCount, void* lpObject)
@@ -553,17 +553,17 @@ internal partial class Module1
 
     internal unsafe static  CFont* FontFromHandle(HFONT__* hFont)
     {
-        return (CFont*)brp((void*)hFont);
+        return (CFont*)GdiObjectFromHandle((void*)hFont);
     }
 
     internal unsafe static  CFont* GetWindowFont(CWnd* a)
     {
-        return (CFont*)brp(SendMessageW(*(int*)((IntPtr)a + 32), 49u, 0u, 0));
+        return (CFont*)GdiObjectFromHandle((void*)SendMessageW(*(int*)((IntPtr)a + 32), 49u, 0u, 0));
     }
 
     internal unsafe static  void OnMouseEventDefault(CWnd* a, uint nFlags, CPoint point)
     {
-        bpl(a);
+        WndDefault(a);
     }
 
     internal unsafe static  HICON__* LoadCursorResource(CWinApp* a, uint nIDResource)
@@ -609,20 +609,20 @@ internal partial class Module1
     {
         *(int*)((IntPtr)a + 4344) = (int)color;
         CMatrixCtrl* ptr = (CMatrixCtrl*)((IntPtr)a + 4468);
-        bpo((CGdiObject*)ptr);
+        GdiObjectDeleteObject((CGdiObject*)ptr);
         uint brushColor = (uint)(*(int*)((IntPtr)a + 4344));
-        boz((CGdiObject*)ptr, (void*)CreateSolidBrush(brushColor));
+        GdiObjectAttach((CGdiObject*)ptr, (void*)CreateSolidBrush(brushColor));
         azs(a);
     }
 
     internal unsafe static  void SetMatrixCredits(CMatrixCtrl* a, char* lpszCredits)
     {
-        bqg((cf*)((IntPtr)a + 4412), lpszCredits);
+        StringAssign((cf*)((IntPtr)a + 4412), lpszCredits);
     }
 
     internal unsafe static  void OnTimerDefault(CWnd* a, uint nIDEvent)
     {
-        bpl(a);
+        WndDefault(a);
     }
 
     internal unsafe static  int KillWindowTimer(CWnd* a, uint nIDEvent)
@@ -647,7 +647,7 @@ internal partial class Module1
 
     internal unsafe static  void OnSizeDefault(CWnd* a, uint nType, int cx, int cy)
     {
-        bpl(a);
+        WndDefault(a);
     }
 
     internal unsafe static  void InvalidateWindowRect(CWnd* a, tagRECT* lpRect, int bErase)
@@ -662,12 +662,12 @@ internal partial class Module1
 
     internal unsafe static  int CreateFontObject(CFont* a, int nHeight, int nWidth, int nEscapement, int nOrientation, int nWeight, byte bItalic, byte bUnderline, byte cStrikeOut, byte nCharSet, byte nOutPrecision, byte nClipPrecision, byte nQuality, byte nPitchAndFamily, char* lpszFacename)
     {
-        return boz((CGdiObject*)a, (void*)CreateFontW(nHeight, nWidth, nEscapement, nOrientation, nWeight, bItalic, bUnderline, cStrikeOut, nCharSet, nOutPrecision, nClipPrecision, nQuality, nPitchAndFamily, lpszFacename));
+        return GdiObjectAttach((CGdiObject*)a, (void*)CreateFontW(nHeight, nWidth, nEscapement, nOrientation, nWeight, bItalic, bUnderline, cStrikeOut, nCharSet, nOutPrecision, nClipPrecision, nQuality, nPitchAndFamily, lpszFacename));
     }
 
     internal unsafe static  int CreateSolidBrushObject(CBrush* a, uint crColor)
     {
-        return boz((CGdiObject*)a, (void*)CreateSolidBrush(crColor));
+        return GdiObjectAttach((CGdiObject*)a, (void*)CreateSolidBrush(crColor));
     }
 
     internal unsafe static  CMD5* ConstructMd5(CMD5* a)
@@ -855,15 +855,15 @@ internal partial class Module1
     {
         int offset = Event * 4 + 464;
         CWinApp* app = *(CWinApp**)((IntPtr)AfxGetModuleState() + 4);
-        if (bsa((ao*)((IntPtr)app + offset), 0) != 0)
+        if (StringGetAt((ao*)((IntPtr)app + offset), 0) != 0)
         {
             if (Event == 11)
             {
-                PlaySoundW(bps((ao*)(*(int*)((IntPtr)AfxGetModuleState() + 4) + 508)), 0, 131090u);
+                PlaySoundW(StringGetText((ao*)(*(int*)((IntPtr)AfxGetModuleState() + 4) + 508)), 0, 131090u);
                 return;
             }
             CWinApp* currentApp = *(CWinApp**)((IntPtr)AfxGetModuleState() + 4);
-            PlaySoundW(bps((ao*)((IntPtr)currentApp + offset)), 0, 131091u);
+            PlaySoundW(StringGetText((ao*)((IntPtr)currentApp + offset)), 0, 131091u);
         }
     }
 
@@ -942,22 +942,22 @@ internal partial class Module1
     /// </summary>
     internal unsafe static  void DotsToCommas(cf* sValue)
     {
-        for (int i = 0; i < bqj((ao*)sValue); i = i+ 1)
+        for (int i = 0; i < StringGetLength((ao*)sValue); i = i+ 1)
         {
-            if (bsa((ao*)sValue, i) == '.')
+            if (StringGetAt((ao*)sValue, i) == '.')
             {
-                bsb((ao*)sValue, i, ',');
+                StringSetAt((ao*)sValue, i, ',');
             }
         }
     }
 
     internal unsafe static  void CommasToDots(cf* sValue)
     {
-        for (int i = 0; i < bqj((ao*)sValue); i = i + 1)
+        for (int i = 0; i < StringGetLength((ao*)sValue); i = i + 1)
         {
-            if (bsa((ao*)sValue, i) == ',')
+            if (StringGetAt((ao*)sValue, i) == ',')
             {
-                bsb((ao*)sValue, i, '.');
+                StringSetAt((ao*)sValue, i, '.');
             }
         }
     }
@@ -969,11 +969,11 @@ internal partial class Module1
     internal unsafe static  void RemoveNonAlphanumerics(cf* sString)
     {
         int i = 0;
-        while (i < bqj((ao*)sString))
+        while (i < StringGetLength((ao*)sString))
         {
-            if (isalnum((byte)bsa((ao*)sString, i)) == 0 && (byte)bsa((ao*)sString, i) < 127u)
+            if (isalnum((byte)StringGetAt((ao*)sString, i)) == 0 && (byte)StringGetAt((ao*)sString, i) < 127u)
             {
-                bsd(sString, i, 1);
+                StringDelete(sString, i, 1);
             }
             else
             {
@@ -986,7 +986,7 @@ internal partial class Module1
     internal unsafe static  bool StringsDiffer(cf* str1, char* psz2)
     {
         sbyte result;
-        if (bqz(str1, psz2) == 0)
+        if (StringCompare(str1, psz2) == 0)
         {
             result = 0;
         }
@@ -1027,7 +1027,7 @@ internal partial class Module1
     internal unsafe static  bool StringsEqual(cf* str1, cf* str2)
     {
         sbyte result;
-        if (bqz(str1, bps((ao*)str2)) == 0)
+        if (StringCompare(str1, StringGetText((ao*)str2)) == 0)
         {
             result = 1;
         }
@@ -1063,7 +1063,7 @@ internal partial class Module1
 
     internal unsafe static  int AssignSystemTime(COleDateTime* a, _SYSTEMTIME* systimeSrc)
     {
-        return bdw(systimeSrc, (double*)a);
+        return ConvertSystemTimeToVariantTime(systimeSrc, (double*)a);
     }
 
     /// <summary>
@@ -1086,7 +1086,7 @@ internal partial class Module1
     internal unsafe static  int AddString(CStringArray* a, cf* newElement)
     {
         int index = *(int*)((IntPtr)a + 8);
-        bsp(a, index, newElement);
+        StringArraySetAtGrow(a, index, newElement);
         return index;
     }
 
@@ -1156,7 +1156,7 @@ internal partial class Module1
         {
             handle = *(void**)((IntPtr)pObject + 4);
         }
-        return bpn(*(int*)((IntPtr)a + 4), handle);
+        return DCSelectGdiObject(*(int*)((IntPtr)a + 4), handle);
     }
 
     internal unsafe static  uint RealizeDCPalette(CDC* a)
@@ -1181,7 +1181,7 @@ internal partial class Module1
 
     internal unsafe static  sbyte* strrchr(sbyte* _Str, int _Ch)
     {
-        return btj(_Str, _Ch);
+        return FindLastCharacter(_Str, _Ch);
     }
 
     internal unsafe static  CTime* SetTime(CTime* a, long time)
@@ -1201,12 +1201,12 @@ internal partial class Module1
 
     internal unsafe static  char* wcschr(char* _Str, [MarshalAs(UnmanagedType.U2)] char _Ch)
     {
-        return btk(_Str, _Ch);
+        return FindWideCharacter(_Str, _Ch);
     }
 
     internal unsafe static  int CreatePenObject(CPen* a, int nPenStyle, int nWidth, uint crColor)
     {
-        return boz((CGdiObject*)a, (void*)CreatePen(nPenStyle, nWidth, crColor));
+        return GdiObjectAttach((CGdiObject*)a, (void*)CreatePen(nPenStyle, nWidth, crColor));
     }
 
     /// <summary>
@@ -1238,7 +1238,7 @@ internal partial class Module1
 
     internal unsafe static  int ShowMessageBox(CWnd* a, char* lpszText, char* lpszCaption, uint nType)
     {
-        return bsv(a, lpszText, lpszCaption, nType);
+        return WndMessageBox(a, lpszText, lpszCaption, nType);
     }
 
     internal unsafe static  int MessageBox(HWND__* hWnd, char* lpText, char* lpCaption, uint uType)

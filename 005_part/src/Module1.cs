@@ -17,783 +17,783 @@ internal partial class Module1
 {
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringIsEmpty", SetLastError = true)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool StringIsEmpty(w* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "StringConcatenate", SetLastError = true)]
 	internal unsafe static extern void StringConcatenate(w* p0, char* p1, int p2, char* p3, int p4);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringConstructWithManager", SetLastError = true)]
 	internal unsafe static extern x* StringConstruct(x* p0, IAtlStringMgr* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringGetManager", SetLastError = true)]
 	internal unsafe static extern IAtlStringMgr* StringGetManager(x* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "DialogCreate", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int DialogCreate(CDialog* p0, char* p1, CWnd* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "DialogDestruct", SetLastError = true)]
 	internal unsafe static extern void DialogDestruct(CDialog* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "AfxMessageBox", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int AfxMessageBox(char* p0, uint p1, uint p2);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+	[DllImport("mfc", EntryPoint = "ComboGetLBText", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void ComboGetLBText(CComboBox* p0, int p1, x* p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "WndEnableWindow", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int WndEnableWindow(CWnd* p0, int p1);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringAssignAnsi", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern x* StringAssign(x* p0, sbyte* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "FileDialogGetPathName", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern x* FileDialogGetPathName(CFileDialog* p0, x* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "NewFileDialogShow", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int NewFileDialogShow(CNewFileDialog* p0, x* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "FileDialogGetOFN", SetLastError = true)]
 	internal unsafe static extern tagOFNW* FileDialogGetOFN(CFileDialog* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "NewFileDialogDestruct", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void NewFileDialogDestruct(CNewFileDialog* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "NewFileDialogConstruct", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern CNewFileDialog* NewFileDialogConstruct(CNewFileDialog* p0, int p1, char* p2, char* p3, uint p4, char* p5, CWnd* p6);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringLoad", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int StringLoad(x* p0, uint p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringConstructFromText", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern x* StringConstruct(x* p0, char* p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("mfc", EntryPoint = "SelectDirectory", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern x* SelectDirectory(x* p0, CWnd* p1, x* p2, x* p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "WndUpdateData", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int WndUpdateData(CWnd* p0, int p1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "SendMessageW", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int SendMessageW(HWND__* p0, uint p1, uint p2, int p3);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("mfc", EntryPoint = "get_string", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern x* get_string(x* p0, int p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+	[DllImport("mfc", EntryPoint = "WndSetWindowText", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void WndSetWindowText(CWnd* p0, char* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "DialogOnInitDialog", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int DialogOnInitDialog(CDialog* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "DDX_Text", SetLastError = true)]
 	internal unsafe static extern void DDX_Text(CDataExchange* p0, int p1, x* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "DDX_CBIndex", SetLastError = true)]
 	internal unsafe static extern void DDX_CBIndex(CDataExchange* p0, int p1, int* p2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "DDX_CBString", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DDX_CBString(CDataExchange* p0, int p1, x* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "DDX_Check", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DDX_Check(CDataExchange* p0, int p1, int* p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "DDX_Control", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DDX_Control(CDataExchange* p0, int p1, CWnd* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "StringToInt", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int StringToInt(char* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringAssign", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern x* StringAssign(x* p0, char* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "EditDestruct", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void EditDestruct(CEdit* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringDestruct", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void StringDestruct(x* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringConstruct", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern x* StringConstruct(x* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "ButtonDestruct", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void ButtonDestruct(CButton* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "WndConstruct", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern CWnd* WndConstruct(CWnd* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "WndDestruct", SetLastError = true)]
 	internal unsafe static extern void WndDestruct(CWnd* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("mfc", EntryPoint = "MemoryFree", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void MemoryFree(void* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "ComboBoxDestruct", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void ComboBoxDestruct(CComboBox* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "delete", SetLastError = true)]
 	internal unsafe static extern void delete(void* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "EnableWindow", SetLastError = true)]
 	internal unsafe static extern int EnableWindow(HWND__* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "DialogOnOK", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DialogOnOK(CDialog* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "DialogConstruct", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern CDialog* DialogConstruct(CDialog* p0, uint p1, CWnd* p2);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringGetText", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern char* StringGetText(w* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringGetLength", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int StringGetLength(w* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringAssignString", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern x* StringAssign(x* p0, x* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "wcstok", SetLastError = true)]
 	internal unsafe static extern char* wcstok(char* p0, char* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StdioFileWriteString", SetLastError = true)]
 	internal unsafe static extern void StdioFileWriteString(CStdioFile* p0, char* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "UIntArraySetAtGrow", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void UIntArraySetAtGrow(CUIntArray* p0, int p1, uint p2);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StdioFileClose", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void StdioFileClose(CStdioFile* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "PropertyPageOnSetActive", SetLastError = true)]
 	internal unsafe static extern int PropertyPageOnSetActive(CPropertyPage* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "WndMessageBox", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int WndMessageBox(CWnd* p0, char* p1, char* p2, uint p3);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StdioFileOpen", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int StdioFileOpen(CStdioFile* p0, char* p1, uint p2, CFileException* p3);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("mfc", EntryPoint = "wcscpy_s", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int wcscpy_s(char* p0, uint p1, char* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "WndGetWindowTextBuffer", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int WndGetWindowText(CWnd* p0, char* p1, int p2);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "CmdTargetBeginWaitCursor", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void CmdTargetBeginWaitCursor(CCmdTarget* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "CmdTargetEndWaitCursor", SetLastError = true)]
 	internal unsafe static extern void CmdTargetEndWaitCursor(CCmdTarget* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "AfxGetModuleState", SetLastError = true)]
 	internal unsafe static extern AFX_MODULE_STATE* AfxGetModuleState();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "UIntArrayDestruct", SetLastError = true)]
 	internal unsafe static extern void UIntArrayDestruct(CUIntArray* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "UIntArrayConstruct", SetLastError = true)]
 	internal unsafe static extern CUIntArray* UIntArrayConstruct(CUIntArray* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StdioFileDestruct", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void StdioFileDestruct(CStdioFile* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StdioFileConstruct", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern CStdioFile* StdioFileConstruct(CStdioFile* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "FieldListLoad", SetLastError = true)]
 	internal unsafe static extern void FieldListLoad(CFieldList* p0, x* p1, HKEY__* p2);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "FieldListAddField", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void FieldListAddField(CFieldList* p0, uint p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "WndSetDlgItemText", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void WndSetDlgItemText(CWnd* p0, int p1, char* p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "PropertyPageOnKillActive", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int PropertyPageOnKillActive(CPropertyPage* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("mfc", EntryPoint = "RegistryWriteInt", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RegistryWriteInt(HKEY__* p0, x* p1, int p2);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "WndGetCheckedRadioButton", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int WndGetCheckedRadioButton(CWnd* p0, int p1, int p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "PropertyPageOnWizardNext", SetLastError = true)]
 	internal unsafe static extern int PropertyPageOnWizardNext(CPropertyPage* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "RegistryWriteString", SetLastError = true)]
 	internal unsafe static extern void RegistryWriteString(HKEY__* p0, x* p1, x* p2);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "WndGetWindowText", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void WndGetWindowText(CWnd* p0, x* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "RegistryReadString", SetLastError = true)]
 	internal unsafe static extern x* RegistryReadString(x* p0, HKEY__* p1, x* p2, x* p3);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "WndFromHandle", SetLastError = true)]
 	internal unsafe static extern CWnd* WndFromHandle(HWND__* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "GetParent", SetLastError = true)]
 	internal unsafe static extern HWND__* GetParent(HWND__* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "RegistryRelease", SetLastError = true)]
 	internal unsafe static extern void RegistryRelease(HKEY__* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "ListBoxGetText", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void ListBoxGetText(CListBox* p0, int p1, x* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "FieldListSave", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void FieldListSave(CFieldList* p0, x* p1, HKEY__* p2);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "FieldListConstruct", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern CFieldList* FieldListConstruct(CFieldList* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "FieldListDestruct", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void FieldListDestruct(CFieldList* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "FieldListCreate", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern CFieldList* FieldListCreate(CFieldList* p0, uint p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("mfc", EntryPoint = "RegistryOpenKey", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern HKEY__* RegistryOpenKey(x* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "RegCloseKey", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int RegCloseKey(HKEY__* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "WndCheckRadioButton", SetLastError = true)]
 	internal unsafe static extern void WndCheckRadioButton(CWnd* p0, int p1, int p2, int p3);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "RegQueryValueExW", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int RegQueryValueExW(HKEY__* p0, char* p1, uint* p2, uint* p3, byte* p4, uint* p5);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "AfxThrowInvalidArgException", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void AfxThrowInvalidArgException();
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "RegCreateKeyExW", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int RegCreateKeyExW(HKEY__* p0, char* p1, uint p2, char* p3, uint p4, uint p5, _SECURITY_ATTRIBUTES* p6, HKEY__** p7, uint* p8);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "SimpleStringConstruct", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern w* SimpleStringConstruct(w* p0, IAtlStringMgr* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "AfxGetStringManager", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern IAtlStringMgr* AfxGetStringManager();
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "SimpleStringDestruct", SetLastError = true)]
 	internal unsafe static extern void SimpleStringDestruct(w* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StaticDestruct", SetLastError = true)]
 	internal unsafe static extern void StaticDestruct(CStatic* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "PostMessageW", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int PostMessageW(HWND__* p0, uint p1, uint p2, int p3);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "ListBoxDestruct", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void ListBoxDestruct(CListBox* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "PropertyPageDestruct", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void PropertyPageDestruct(CPropertyPage* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "PropertyPageConstruct", SetLastError = true)]
 	internal unsafe static extern CPropertyPage* PropertyPageConstruct(CPropertyPage* p0, uint p1, uint p2, uint p3);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "PropertyPageRuntimeClass", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern CRuntimeClass* PropertyPageRuntimeClass();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "new", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* @new(uint p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "MaintainStateDestruct", SetLastError = true)]
 	internal unsafe static extern void MaintainStateDestruct(AFX_MAINTAIN_STATE2* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AFX_MODULE_STATE* AfxGetStaticModuleState();
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "MaintainStateConstruct", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AFX_MAINTAIN_STATE2* MaintainStateConstruct(AFX_MAINTAIN_STATE2* p0, AFX_MODULE_STATE* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "WndDefault", SetLastError = true)]
 	internal unsafe static extern int WndDefault(CWnd* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "PropertySheetAddPage", SetLastError = true)]
 	internal unsafe static extern void PropertySheetAddPage(CPropertySheet* p0, CPropertyPage* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "PropertySheetDestruct", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void PropertySheetDestruct(CPropertySheet* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "PropertySheetConstruct", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern CPropertySheet* PropertySheetConstruct(CPropertySheet* p0, uint p1, CWnd* p2, uint p3);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "PropertySheetRuntimeClass", SetLastError = true)]
 	internal unsafe static extern CRuntimeClass* PropertySheetRuntimeClass();
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "AfxGetThread", SetLastError = true)]
 	internal unsafe static extern CWinThread* AfxGetThread();
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "ShowWindowMessage", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void ShowWindowMessage(CWnd* p0, x* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "LoadCursorW", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern HICON__* LoadCursorW(HINSTANCE__* p0, char* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "ListCtrlSetItemState", SetLastError = true)]
 	internal unsafe static extern int ListCtrlSetItemState(CListCtrl* p0, int p1, uint p2, uint p3);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "ListCtrlSetItem", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int ListCtrlSetItem(CListCtrl* p0, int p1, int p2, uint p3, char* p4, int p5, uint p6, uint p7, int p8);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "ListCtrlInsertItem", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int ListCtrlInsertItem(CListCtrl* p0, uint p1, int p2, char* p3, uint p4, uint p5, int p6, int p7);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "GridListGetSelectedItem", SetLastError = true)]
 	internal unsafe static extern int GridListGetSelectedItem(CGridListCtrl* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "DialogDoModal", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int DialogDoModal(CDialog* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "ListCtrlInsertColumn", SetLastError = true)]
 	internal unsafe static extern int ListCtrlInsertColumn(CListCtrl* p0, int p1, char* p2, int p3, int p4, int p5);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "GdiObjectAttach", SetLastError = true)]
 	internal unsafe static extern int GdiObjectAttach(CGdiObject* p0, void* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "CreateFontW", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern HFONT__* CreateFontW(int p0, int p1, int p2, int p3, int p4, uint p5, uint p6, uint p7, uint p8, uint p9, uint p10, uint p11, uint p12, char* p13);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "GdiObjectDeleteObject", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int GdiObjectDeleteObject(CGdiObject* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "GridListDestruct", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void GridListDestruct(CGridListCtrl* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "GridListConstruct", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern CGridListCtrl* GridListConstruct(CGridListCtrl* p0, uint p1);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "WndOnDestroy", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void WndOnDestroy(CWnd* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "PropertySheetOnInitDialog", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int PropertySheetOnInitDialog(CPropertySheet* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "WndOnVScroll", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void WndOnVScroll(CWnd* p0, uint p1, uint p2, CScrollBar* p3);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "WndGetDlgCtrlID", SetLastError = true)]
 	internal unsafe static extern int WndGetDlgCtrlID(CWnd* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "time2long", SetLastError = true)]
 	internal unsafe static extern int time2long(x* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "PropertyPageOnOK", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void PropertyPageOnOK(CPropertyPage* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "LongToTime", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern x* LongToTime(x* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "DDX_Radio", SetLastError = true)]
 	internal unsafe static extern void DDX_Radio(CDataExchange* p0, int p1, int* p2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "DDV_MinMaxInt", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DDV_MinMaxInt(CDataExchange* p0, int p1, int p2, int p3);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "DDX_TextInt", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DDX_Text(CDataExchange* p0, int p1, int* p2);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "SpinButtonDestruct", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void SpinButtonDestruct(CSpinButtonCtrl* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "DialogRuntimeClass", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern CRuntimeClass* DialogRuntimeClass();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "ShellExecuteW", SetLastError = true)]
 	internal unsafe static extern HINSTANCE__* ShellExecuteW(HWND__* p0, char* p1, char* p2, char* p3, char* p4, int p5);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "AppendNumber", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void AppendNumber(x* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "CopyString", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void CopyString(x* p0, x* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "FindCharacter", SetLastError = true)]
 	internal unsafe static extern int FindCharacter(x* p0, int p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "CombineStrings", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern x* CombineStrings(x* p0, x* p1, x* p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringGetAt", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U2)]
 	internal unsafe static extern char StringGetAt(w* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringAppend", SetLastError = true)]
 	internal unsafe static extern x* StringAppend(x* p0, char* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringReplace", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int StringReplace(x* p0, char* p1, char* p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringFind", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int StringFind(x* p0, char* p1, int p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringMid", SetLastError = true)]
 	internal unsafe static extern x* StringMid(x* p0, x* p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringMidCount", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern x* StringMid(x* p0, x* p1, int p2, int p3);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringLeft", SetLastError = true)]
 	internal unsafe static extern x* StringLeft(x* p0, x* p1, int p2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "MultiByteToWideChar", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int MultiByteToWideChar(uint p0, uint p1, sbyte* p2, int p3, char* p4, int p5);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "lstrlenA", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int lstrlenA(sbyte* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "MemoryAllocate", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* MemoryAllocate(uint p0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "ExceptionConstruct", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern CException* ExceptionConstruct(CException* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "WideCharToMultiByte", SetLastError = true)]
 	internal unsafe static extern int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "lstrlenW", SetLastError = true)]
 	internal unsafe static extern int lstrlenW(char* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringConstructCopy", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern x* StringConstruct(x* p0, x* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "FileDestruct", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void FileDestruct(CFile* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "FileConstruct", SetLastError = true)]
 	internal unsafe static extern CFile* FileConstruct(CFile* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "SimpleStringEmpty", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void SimpleStringEmpty(w* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "WinAppInitInstance", SetLastError = true)]
 	internal unsafe static extern int WinAppInitInstance(CWinApp* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "WinAppDestruct", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void WinAppDestruct(CWinApp* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "WinAppConstruct", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern CWinApp* WinAppConstruct(CWinApp* p0, char* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "DeleteCriticalSection", SetLastError = true)]
 	internal unsafe static extern void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "Sleep", SetLastError = true)]
 	internal static extern void Sleep(uint p0);
 
 	internal unsafe static void CDArchiveNewDlgDoDataExchange(CCDArchiveNewDlg* p, CDataExchange* pDX)
