@@ -3,8 +3,8 @@
  * objects) for the native GUI library's code to run, on the 32-bit MFC layouts that code reads at
  * fixed offsets. Message routing and virtual calls are not rebuilt. A few real Win32 names
  * (GetDlgItem, CheckDlgButton, IsDlgButtonChecked, IsWindowEnabled, IsWindowVisible,
- * SetWindowTextW, GetWindowTextW, PeekMessageW) and two host calls (HostSetModal, LastPlayedSound)
- * let a test or an example act as the user and the window system. */
+ * SetWindowTextW, GetWindowTextW, PeekMessageW, GetPaletteEntries) and two host calls (HostSetModal,
+ * LastPlayedSound) let a test or an example act as the user and the window system. */
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -898,6 +898,17 @@ intptr_t CreatePalette(const uint16_t *logpalette)
         memcpy(gdi[h].entries, logpalette + 2, 4 * (size_t)gdi[h].count);
     }
     return h;
+}
+
+uint32_t GetPaletteEntries(int h, uint32_t start, uint32_t count, uint32_t *entries)
+{
+    gdi_t *p = gdi_of(h, GDI_PALETTE);
+    if (!p || start >= p->count)
+        return 0;
+    if (count > p->count - start)
+        count = p->count - start;
+    memcpy(entries, p->entries + start, 4 * (size_t)count);
+    return count;
 }
 
 /* GetObjectW gives what an object was made with: LOGBRUSH 12, LOGPEN 16, LOGFONTW 92 bytes, or a
