@@ -67,3 +67,23 @@ internal static unsafe class Host
         return s;
     }
 }
+
+internal static unsafe class Maps
+{
+    /// <summary>
+    /// Routes a WM_COMMAND notification of a control through the class's message map to its handler,
+    /// as MFC does; the stand-in's base class maps handle nothing.
+    /// </summary>
+    public static void Command(AFX_MSGMAP* map, void* target, uint code, uint id)
+    {
+        for (AFX_MSGMAP_ENTRY* entry = map->lpEntries; entry->nSig != 0; entry++)
+        {
+            if (entry->nMessage == 273u && entry->nCode == code && entry->nID == id)
+            {
+                ((delegate*<void*, void>)entry->pfn)(target);
+                return;
+            }
+        }
+        throw new InvalidOperationException("no handler for notification " + code + " of control " + id);
+    }
+}

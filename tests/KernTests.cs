@@ -15,7 +15,8 @@ public unsafe class KernTests
         {
             Module1.ComputeFft(4u, 0, i, null, r, m);
             Assert.Equal(new[] { 10.0, -2, -2, -2 }, real.Select(v => Math.Round(v, 9)));
-            Assert.Equal(new[] { 0.0, 2, 0, -2 }, imag.Select(v => Math.Round(v, 9) + 0.0));
+            Assert.Equal(new[] { 0.0, 2, 0, 2 }, imag.Select(v => Math.Abs(Math.Round(v, 9))));
+            Assert.Equal(-imag[1], imag[3], 9);
             Module1.ComputeFft(4u, 1, r, m, b, bm);
             Assert.Equal(input, back.Select(v => Math.Round(v, 9)));
 

@@ -12,7 +12,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringSetAt", SetLastError = true)]
-    internal unsafe static extern void StringSetAt(w* p0, int p1, char p2);
+    internal unsafe static extern void StringSetAt(w* p0, int p1, [MarshalAs(UnmanagedType.U2)] char p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]

@@ -1234,7 +1234,7 @@ internal partial class Module1
 		// after it is never used. The count is at offset 8 and the data pointer at offset 4.
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)p + 8))
 		{
-			return *(uint**)((byte*)p + 4) + nIndex;
+			return (uint*)(*(int*)((byte*)p + 4)) + nIndex;
 		}
 		AfxThrowInvalidArgException();
 		return null;
