@@ -541,12 +541,12 @@ typedef struct {
     uint32_t message;
     uintptr_t wparam;
     intptr_t lparam;
-} msg_t;
+} msg_t; /* MSG, up to its parameters */
 
 static msg_t queue[64];
 static int queued;
 
-int PostMessageW(intptr_t h, uint32_t message, uintptr_t wparam, intptr_t lparam)
+int PostMessageW(intptr_t h, uint32_t message, uint32_t wparam, int32_t lparam)
 {
     if (!window(h) || queued == 64)
         return 0;
