@@ -30,7 +30,15 @@ static void *arena_alloc(size_t n)
 #ifdef MAP_32BIT
         arena = mmap(NULL, length, PROT_READ | PROT_WRITE, MAP_PRIVATE | MAP_ANONYMOUS | MAP_32BIT, -1, 0);
 #else
-        arena = mmap((void *)0x10000000, length, PROT_READ | PROT_WRITE, MAP_PRIVATE | MAP_ANONYMOUS, -1, 0);
+        /* no MAP_32BIT (arm64): low addresses are asked for as hints until one is given */
+        for (uintptr_t hint = 0x10000000; hint + length <= 0x80000000u; hint += length) {
+            arena = mmap((void *)hint, length, PROT_READ | PROT_WRITE, MAP_PRIVATE | MAP_ANONYMOUS, -1, 0);
+            if (arena == (void *)hint)
+                break;
+            if (arena != MAP_FAILED)
+                munmap(arena, length);
+            arena = MAP_FAILED;
+        }
 #endif
         if (arena == MAP_FAILED || (uintptr_t)arena + length > 0x80000000u) {
             fprintf(stderr, "mfc stand-in: no memory below 2 GB\n");
@@ -1145,6 +1153,7 @@ int64_t _time64(int64_t *t)
     return now;
 }
 
+/* wcschr on UTF-16 text: libc's works on 4-byte characters. */
 wchar *FindWideCharacter(wchar *s, wchar c)
 {
     for (;; s++) {
