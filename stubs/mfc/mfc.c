@@ -77,10 +77,9 @@ static void arena_free(void *p)
 void *new(uint32_t n) { return arena_alloc(n); }
 void delete(void *p) { arena_free(p); }
 
-static int invalid_args;
+/* The exception cannot cross into managed code: it is reported and the caller's own return path runs. */
 void AfxThrowInvalidArgException(void)
 {
-    invalid_args++;
     fprintf(stderr, "mfc stand-in: invalid argument\n");
 }
 
@@ -262,7 +261,6 @@ typedef struct {
 typedef struct {
     int used, parent, id, enabled, visible, check, cursel, count, capacity, result;
     uint32_t text;
-    intptr_t font;
     item_t *items;
 } window_t;
 
@@ -489,21 +487,13 @@ intptr_t SendMessageW(intptr_t h, uint32_t message, uintptr_t wparam, intptr_t l
     if (!w)
         return 0;
     switch (message) {
-    case 48: /* WM_SETFONT */
-        w->font = (int)wparam;
+    case 49: /* WM_GETFONT: no font is ever set, so the system font (0) */
         return 0;
-    case 49: /* WM_GETFONT */
-        return w->font;
     case 323: /* CB_ADDSTRING */
     case 384: /* LB_ADDSTRING */
         return item_insert(w, -1, (const wchar *)lparam);
-    case 330: /* CB_INSERTSTRING */
-    case 385: /* LB_INSERTSTRING */
-        return item_insert(w, i, (const wchar *)lparam);
-    case 324: /* CB_DELETESTRING */
     case 386: /* LB_DELETESTRING */
         return item_delete(w, i);
-    case 326: /* CB_GETCOUNT */
     case 395: /* LB_GETCOUNT */
     case 4100: /* LVM_GETITEMCOUNT */
         return w->count;
@@ -515,27 +505,15 @@ intptr_t SendMessageW(intptr_t h, uint32_t message, uintptr_t wparam, intptr_t l
         w->cursel = i >= 0 && i < w->count ? i : -1;
         if (message == 334 && w->cursel >= 0)
             str_set(&w->text, str_text(&w->items[i].text), str_len(&w->items[i].text));
-        return i >= 0 && i < w->count ? i : -1;
-    case 328: /* CB_GETLBTEXT */
-    case 393: /* LB_GETTEXT */
-        if (i < 0 || i >= w->count)
-            return -1;
-        memcpy((wchar *)lparam, str_text(&w->items[i].text), 2 * (str_len(&w->items[i].text) + 1));
-        return str_len(&w->items[i].text);
-    case 329: /* CB_GETLBTEXTLEN */
-    case 394: /* LB_GETTEXTLEN */
-        return i >= 0 && i < w->count ? str_len(&w->items[i].text) : -1;
+        return w->cursel;
     case 336: /* CB_GETITEMDATA */
     case 409: /* LB_GETITEMDATA */
         return i >= 0 && i < w->count ? w->items[i].data : -1;
-    case 337: /* CB_SETITEMDATA */
     case 410: /* LB_SETITEMDATA */
         if (i < 0 || i >= w->count)
             return -1;
         w->items[i].data = lparam;
         return 1;
-    case 331: /* CB_RESETCONTENT */
-    case 388: /* LB_RESETCONTENT */
     case 4105: /* LVM_DELETEALLITEMS */
         items_clear(w);
         return 1;
