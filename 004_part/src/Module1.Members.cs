@@ -211,11 +211,12 @@ internal partial class Module1
                 }
                 for (p++; *p != 0 && *p != ']'; p++)
                 {
-                    if (p[1] == '-' && p[2] != 0 && p[2] != ']' ? *s >= *p && *s <= p[2] : *s == *p)
+                    bool range = p[1] == '-' && p[2] != 0 && p[2] != ']';
+                    if (range ? *s >= *p && *s <= p[2] : *s == *p)
                     {
                         matched = true;
                     }
-                    if (p[1] == '-' && p[2] != 0 && p[2] != ']')
+                    if (range)
                     {
                         p += 2;
                     }
