@@ -480,6 +480,16 @@ static void items_clear(window_t *w)
     w->cursel = -1;
 }
 
+/* Selects entry i of a list, -1 or one out of range selecting none; a combo box's edit part shows
+ * the chosen entry. */
+static int list_select(window_t *w, int i, int combo)
+{
+    w->cursel = i >= 0 && i < w->count ? i : -1;
+    if (combo && w->cursel >= 0)
+        str_set(&w->text, str_text(&w->items[i].text), str_len(&w->items[i].text));
+    return w->cursel;
+}
+
 intptr_t SendMessageW(intptr_t h, uint32_t message, uintptr_t wparam, intptr_t lparam)
 {
     window_t *w = window(h);
@@ -500,12 +510,9 @@ intptr_t SendMessageW(intptr_t h, uint32_t message, uintptr_t wparam, intptr_t l
     case 327: /* CB_GETCURSEL */
     case 392: /* LB_GETCURSEL */
         return w->cursel;
-    case 334: /* CB_SETCURSEL: the edit part shows the chosen entry */
+    case 334: /* CB_SETCURSEL */
     case 390: /* LB_SETCURSEL */
-        w->cursel = i >= 0 && i < w->count ? i : -1;
-        if (message == 334 && w->cursel >= 0)
-            str_set(&w->text, str_text(&w->items[i].text), str_len(&w->items[i].text));
-        return w->cursel;
+        return list_select(w, i, message == 334);
     case 336: /* CB_GETITEMDATA */
     case 409: /* LB_GETITEMDATA */
         return i >= 0 && i < w->count ? w->items[i].data : -1;
@@ -709,7 +716,7 @@ void DDX_CBIndex(exchange_t *dx, int id, int *index)
     if (dx->save)
         *index = w->cursel;
     else
-        SendMessageW(GetDlgItem(hwnd_of(dx->dialog), id), 334, (uintptr_t)(intptr_t)*index, 0);
+        list_select(w, *index, 1);
 }
 
 /* Saving takes the edit text; loading selects the first entry that starts with the string, or
@@ -726,7 +733,7 @@ void DDX_CBString(exchange_t *dx, int id, uint32_t *s)
     }
     for (int i = 0; len && i < w->count; i++)
         if (str_len(&w->items[i].text) >= len && !memcmp(str_text(&w->items[i].text), str_text(s), 2 * len)) {
-            SendMessageW(GetDlgItem(hwnd_of(dx->dialog), id), 334, (uintptr_t)i, 0);
+            list_select(w, i, 1);
             return;
         }
     str_set(&w->text, str_text(s), (size_t)len);
