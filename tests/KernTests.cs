@@ -314,7 +314,9 @@ public unsafe class KernTests
         CTime* now = (CTime*)Module1.AllocateMemory(8u);
         Module1.SetCurrentTime(now);
         Assert.InRange(*(long*)now, DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 5, DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 5);
-        CComBSTR* bstr = Module1.InitBstr((CComBSTR*)Module1.AllocateMemory(8u));
+        ulong* held = (ulong*)Module1.AllocateMemory(8u);
+        *held = ulong.MaxValue;
+        CComBSTR* bstr = Module1.InitBstr((CComBSTR*)held);
         Assert.True(Module1.GetBstr(bstr) == null);
         Module1.FreeBstr(bstr);
     }

@@ -14,6 +14,7 @@ public class StringTableTests
         Assert.Equal("Add CD category", StringTable.AddNewCategory);
         Assert.Equal("Artist '{0}' exists already", StringTable.ArtistAlreadyExists);
         Assert.Equal("Transferring fields from all {0} CDSet(s)...", StringTable.TransferFieldsTotal);
+        Assert.Equal("Reading result..", StringTable.ReadingResult);
         Assert.StartsWith("There is no undo for this function.\n\nPlease ensure", StringTable.SearchAndReplaceWarning);
     }
 }

@@ -1129,7 +1129,7 @@ internal partial class Module1
 
     internal unsafe static  char* GetBstr(CComBSTR* a)
     {
-        return *(char**)a;
+        return (char*)(*(int*)a);
     }
 
     internal unsafe static  uint GetTempFileName(char* lpPathName, char* lpPrefixString, uint uUnique, char* lpTempFileName)
