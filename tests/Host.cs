@@ -76,14 +76,21 @@ internal static unsafe class Maps
     /// </summary>
     public static void Command(AFX_MSGMAP* map, void* target, uint code, uint id)
     {
+        ((delegate*<void*, void>)Handler(map, 273u, code, id))(target);
+    }
+
+    /// <summary>
+    /// The handler of a message, notification code and control id in the class's own map.
+    /// </summary>
+    public static void* Handler(AFX_MSGMAP* map, uint message, uint code, uint id)
+    {
         for (AFX_MSGMAP_ENTRY* entry = map->lpEntries; entry->nSig != 0; entry++)
         {
-            if (entry->nMessage == 273u && entry->nCode == code && entry->nID == id)
+            if (entry->nMessage == message && entry->nCode == code && entry->nID == id)
             {
-                ((delegate*<void*, void>)entry->pfn)(target);
-                return;
+                return entry->pfn;
             }
         }
-        throw new InvalidOperationException("no handler for notification " + code + " of control " + id);
+        throw new InvalidOperationException("no handler for message " + message + ", notification " + code + " of control " + id);
     }
 }

@@ -33,17 +33,22 @@ public unsafe class PagesTests
         s.AutoCompleteCDTitle = false;
         s.AutoCompleteTrackname = true;
         s.SortArchiveNumberNumeric = true;
+        s.AdjustSpelling = 0;
+        s.ArtistDisplay = 2;
         COptDatabase* page = (COptDatabase*)Module1.OptDatabaseCreateObject();
         Open(page);
         CDataExchange dx = Host.Exchange(page, false);
         Module1.OptDatabaseDoDataExchange(page, &dx);
         Assert.True(Host.Checked(page, 1018));
         Assert.Equal("Various", Host.Text(page, 1255));
+        Host.Choose(page, 1460, -1, "none", "first letter", "all words");
+        Host.Choose(page, 1489, -1, "artist", "last name, first name", "first name last name");
+        Assert.Equal(1, Module1.OptDatabaseOnInitDialog(page));
 
         Host.Check(page, 1254, true);
         Host.Type(page, 1255, "VA");
         Host.Check(page, 1018, false);
-        Host.Choose(page, 1460, 1, "none", "first letter", "all words");
+        Host.SendMessageW(Host.Control(page, 1460), 334u, (IntPtr)1, null);
         dx = Host.Exchange(page, true);
         Module1.OptDatabaseDoDataExchange(page, &dx);
         AFX_MSGMAP* map = Module1.OptDatabaseGetMessageMap(page);
@@ -57,13 +62,13 @@ public unsafe class PagesTests
         Assert.Equal("VA", s.SamplerFixedArtistText);
         Assert.False(s.AutoBackup);
         Assert.Equal(1, s.AdjustSpelling);
-        Assert.Equal(-1, s.ArtistDisplay);
+        Assert.Equal(2, s.ArtistDisplay);
         Assert.Equal("/backup", s.AutoBackupDirectory);
         Assert.Equal(new[] { true, false, true, true, true, true, false, true, true }, new[] { s.ShowOnlyUsedCodes, s.AutoSaveCDs, s.AutoDateToday, s.NoDuplicateArchiveNumbers, s.FreeArchiveNumberSearchWithGaps, s.AutoCompleteArtist, s.AutoCompleteCDTitle, s.AutoCompleteTrackname, s.SortArchiveNumberNumeric });
     }
 
     [Fact]
-    public void MiscPage_OkWritesTheControlsAndTheTimeFormatIndex()
+    public void MiscPage_OkWritesTheControlsAndKeepsTheTimeFormat()
     {
         Settings s = Settings.Current;
         s.ShowSplashScreen = true;
@@ -73,13 +78,15 @@ public unsafe class PagesTests
         s.UseMCI = true;
         s.DisableCDText = false;
         s.DisableScreenSaver = true;
+        s.TimeFormat = TimeFormat.HoursMinutesSeconds;
         COptMisc* page = (COptMisc*)Module1.OptMiscCreateObject();
         Open(page);
         CDataExchange dx = Host.Exchange(page, false);
         Module1.OptMiscDoDataExchange(page, &dx);
+        Host.Choose(page, 1005, -1, "m:ss", "h:mm:ss");
+        Assert.Equal(1, Module1.OptMiscOnInitDialog(page));
         Host.Check(page, 1132, false);
         Host.Type(page, 1402, "/new covers");
-        Host.Choose(page, 1005, 1, "m:ss", "h:mm:ss");
         dx = Host.Exchange(page, true);
         Module1.OptMiscDoDataExchange(page, &dx);
 
@@ -107,7 +114,7 @@ public unsafe class PagesTests
         Host.Check(page, 1012, false);
         dx = Host.Exchange(page, true);
         Module1.OptSymbolDoDataExchange(page, &dx);
-        Module1.OptSymbolOnDestroy(page);
+        ((delegate*<COptSymbol*, void>)Maps.Handler(Module1.OptSymbolGetMessageMap(page), 2u, 0u, 0u))(page);
         Assert.Equal(0x4C, Settings.Current.ShowSymbol);
         Assert.False(Settings.Current.SymbolInTaskbar);
     }
@@ -123,7 +130,7 @@ public unsafe class PagesTests
         Open(page);
         CDataExchange dx = Host.Exchange(page, false);
         Module1.OptionsCDArchivPageDoDataExchange(page, &dx);
-        Module1.ami(page);
+        Assert.Equal(1, Module1.OptionsCDArchivPageOnInitDialog(page));
         return page;
     }
 
@@ -144,7 +151,7 @@ public unsafe class PagesTests
     public void CDArchivPage_ButtonsFollowTheSelectionAndMovesReorderTheArchives()
     {
         COptionsCDArchivPage* page = ArchivPage("a", "b", "c");
-        Module1.OptionsCDArchivPageUpdateButtons(page);
+        Assert.Equal(3, Host.SendMessageW(Host.Control(page, 1316), 4100u, IntPtr.Zero, null));
         Assert.Equal(new[] { false, false, false, false, false }, Buttons(page));
         Select(page, 0);
         Assert.Equal(new[] { true, true, true, false, true }, Buttons(page));
@@ -243,22 +250,28 @@ public unsafe class PagesTests
     }
 
     [Fact]
-    public void SoundsPage_OkStoresEachComboIndexAndTheDetectionSettings()
+    public void SoundsPage_OkKeepsEachComboSettingAndStoresTheDetectionSettings()
     {
         Settings s = Settings.Current;
         s.DetectTrackInfoFromFilename = true;
         s.DetectTrackInfoDelimiter = " - ";
         s.DeleteLeadingNumbers = true;
+        s.VirtualCDOutputDevice = 1;
+        s.UseID3Version = 1;
+        s.VirtualCDBufferSize = 0;
+        s.OutputDevice = 2;
+        s.OutputDevicePreListen = 0;
         COptionsSoundsPage* page = (COptionsSoundsPage*)Module1.OptionsSoundsPageCreateObject();
         Open(page);
         CDataExchange dx = Host.Exchange(page, false);
         Module1.OptionsSoundsPageDoDataExchange(page, &dx);
         Assert.Equal(" - ", Host.Text(page, 1627));
-        Host.Choose(page, 1406, 1, "drive D", "drive E");
-        Host.Choose(page, 1407, 0, "ID3 v1", "ID3 v2");
+        Host.Choose(page, 1406, -1, "drive D", "drive E");
+        Host.Choose(page, 1407, -1, "ID3 v1", "ID3 v2");
         Host.Choose(page, 1479, -1, "small", "large");
-        Host.Choose(page, 1480, 2, "speakers", "headphones", "line out");
-        Host.Choose(page, 1481, 0, "headphones");
+        Host.Choose(page, 1480, -1, "speakers", "headphones", "line out");
+        Host.Choose(page, 1481, -1, "headphones");
+        Assert.Equal(1, Module1.OptionsSoundsPageOnInitDialog(page));
         Host.Check(page, 1626, false);
         Host.Type(page, 1627, "_");
         dx = Host.Exchange(page, true);
@@ -267,7 +280,7 @@ public unsafe class PagesTests
         Assert.False(Host.Enabled(page, 1627) || Host.Enabled(page, 1628));
 
         Module1.OptionsSoundsPageOnOK(page);
-        Assert.Equal(new[] { 1, 0, -1, 2, 0 }, new[] { s.VirtualCDOutputDevice, s.UseID3Version, s.VirtualCDBufferSize, s.OutputDevice, s.OutputDevicePreListen });
+        Assert.Equal(new[] { 1, 1, 0, 2, 0 }, new[] { s.VirtualCDOutputDevice, s.UseID3Version, s.VirtualCDBufferSize, s.OutputDevice, s.OutputDevicePreListen });
         Assert.False(s.DetectTrackInfoFromFilename);
         Assert.Equal("_", s.DetectTrackInfoDelimiter);
         Assert.True(s.DeleteLeadingNumbers);
@@ -464,15 +477,17 @@ public unsafe class PagesTests
     public void Sheets_CreateOnlyOverAWindowAndTheExportSheetPostsItsStartMessage()
     {
         COptionsSheet* options = (COptionsSheet*)Module1.AllocateMemory(256u);
-        Assert.Equal(-1, Module1.OptionsSheetOnCreate(options, null));
+        var optionsCreate = (delegate*<COptionsSheet*, tagCREATESTRUCTW*, int>)Maps.Handler(Module1.OptionsSheetGetMessageMap(options), 1u, 0u, 0u);
+        Assert.Equal(-1, optionsCreate(options, null));
         Open(options);
-        Assert.Equal(0, Module1.OptionsSheetOnCreate(options, null));
+        Assert.Equal(0, optionsCreate(options, null));
         Assert.Equal(1, Module1.OptionsSheetOnInitDialog(options));
 
         CHitExportTextSheet* export = (CHitExportTextSheet*)Module1.AllocateMemory(256u);
-        Assert.Equal(-1, Module1.HitExportTextSheetOnCreate(export, null));
+        var exportCreate = (delegate*<CHitExportTextSheet*, tagCREATESTRUCTW*, int>)Maps.Handler(Module1.HitExportTextSheetGetMessageMap(export), 1u, 0u, 0u);
+        Assert.Equal(-1, exportCreate(export, null));
         Open(export);
-        Assert.Equal(0, Module1.HitExportTextSheetOnCreate(export, null));
+        Assert.Equal(0, exportCreate(export, null));
         long* msg = stackalloc long[4];
         Assert.Equal(1, Host.PeekMessageW(msg, Host.Window(export), 0u, 0u, 1u));
         Assert.Equal(new[] { 1136L, 6L }, new[] { msg[1] & 0xFFFFFFFF, msg[3] });

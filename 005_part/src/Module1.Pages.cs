@@ -16,6 +16,11 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "PropertySheetGetThisMessageMap", SetLastError = true)]
+	internal unsafe static extern AFX_MSGMAP* PropertySheetGetThisMessageMap();
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "ConfigureOutputDevice", SetLastError = true)]
 	internal unsafe static extern void ConfigureOutputDevice(CWnd* p0, int p1);
 
@@ -25,6 +30,10 @@ internal partial class Module1
 	private const uint WM_COMMAND = 273u;
 
 	private const uint WM_NOTIFY = 78u;
+
+	private const uint WM_CREATE = 1u;
+
+	private const uint WM_DESTROY = 2u;
 
 	private unsafe static AFX_MSGMAP* cdArchiveNewDlgMap;
 
@@ -47,6 +56,12 @@ internal partial class Module1
 	private unsafe static AFX_MSGMAP* plugInsPageMap;
 
 	private unsafe static AFX_MSGMAP* soundsPageMap;
+
+	private unsafe static AFX_MSGMAP* optSymbolMap;
+
+	private unsafe static AFX_MSGMAP* optionsSheetMap;
+
+	private unsafe static AFX_MSGMAP* exportSheetMap;
 
 	internal unsafe static void ConstructControls(void* p, params int[] offsets)
 	{
@@ -350,6 +365,80 @@ internal partial class Module1
 			});
 		}
 		return soundsPageMap;
+	}
+
+	internal unsafe static AFX_MSGMAP* OptSymbolGetMessageMap(COptSymbol* p)
+	{
+		if (optSymbolMap == null)
+		{
+			optSymbolMap = BuildMessageMap(PropertyPageGetThisMessageMap(), new uint[] { WM_DESTROY, 0u, 0u, 3u }, new void*[] { (void*)(delegate*<COptSymbol*, void>)(&OptSymbolOnDestroy) });
+		}
+		return optSymbolMap;
+	}
+
+	internal unsafe static AFX_MSGMAP* OptionsSheetGetMessageMap(COptionsSheet* p)
+	{
+		if (optionsSheetMap == null)
+		{
+			optionsSheetMap = BuildMessageMap(PropertySheetGetThisMessageMap(), new uint[] { WM_CREATE, 0u, 0u, 3u }, new void*[] { (void*)(delegate*<COptionsSheet*, tagCREATESTRUCTW*, int>)(&OptionsSheetOnCreate) });
+		}
+		return optionsSheetMap;
+	}
+
+	internal unsafe static AFX_MSGMAP* HitExportTextSheetGetMessageMap(CHitExportTextSheet* p)
+	{
+		if (exportSheetMap == null)
+		{
+			exportSheetMap = BuildMessageMap(PropertySheetGetThisMessageMap(), new uint[] { WM_CREATE, 0u, 0u, 3u }, new void*[] { (void*)(delegate*<CHitExportTextSheet*, tagCREATESTRUCTW*, int>)(&HitExportTextSheetOnCreate) });
+		}
+		return exportSheetMap;
+	}
+
+	/// <summary>
+	/// Selects the stored spelling (combo 1460) and artist display (combo 1489) that OnOK reads back.
+	/// </summary>
+	internal unsafe static int OptDatabaseOnInitDialog(COptDatabase* p)
+	{
+		DialogOnInitDialog((CDialog*)p);
+		ComboSetCurSel((CComboBox*)((byte*)p + 780), Settings.Current.AdjustSpelling);
+		ComboSetCurSel((CComboBox*)((byte*)p + 896), Settings.Current.ArtistDisplay);
+		return 1;
+	}
+
+	/// <summary>
+	/// Selects the stored time format in combo 1005, whose entries follow the enum's order.
+	/// </summary>
+	internal unsafe static int OptMiscOnInitDialog(COptMisc* p)
+	{
+		DialogOnInitDialog((CDialog*)p);
+		ComboSetCurSel((CComboBox*)((byte*)p + 196), (int)Settings.Current.TimeFormat);
+		return 1;
+	}
+
+	/// <summary>
+	/// Selects the stored devices, ID3 version and buffer size in the combos that OnOK reads back.
+	/// </summary>
+	internal unsafe static int OptionsSoundsPageOnInitDialog(COptionsSoundsPage* p)
+	{
+		DialogOnInitDialog((CDialog*)p);
+		Settings settings = Settings.Current;
+		ComboSetCurSel((CComboBox*)((byte*)p + 168), settings.VirtualCDOutputDevice);
+		ComboSetCurSel((CComboBox*)((byte*)p + 284), settings.UseID3Version);
+		ComboSetCurSel((CComboBox*)((byte*)p + 408), settings.VirtualCDBufferSize);
+		ComboSetCurSel((CComboBox*)((byte*)p + 524), settings.OutputDevice);
+		ComboSetCurSel((CComboBox*)((byte*)p + 640), settings.OutputDevicePreListen);
+		return 1;
+	}
+
+	/// <summary>
+	/// Fills the archive list and enables the buttons for the empty selection.
+	/// </summary>
+	internal unsafe static int OptionsCDArchivPageOnInitDialog(COptionsCDArchivPage* p)
+	{
+		DialogOnInitDialog((CDialog*)p);
+		ami(p);
+		OptionsCDArchivPageUpdateButtons(p);
+		return 1;
 	}
 
 	/// <summary>

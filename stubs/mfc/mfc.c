@@ -795,11 +795,12 @@ typedef struct msgmap {
 static const uint8_t no_entries[32];
 static const msgmap_t wnd_map = {NULL, no_entries}, static_map = {&wnd_map, no_entries},
                       dialog_map = {&wnd_map, no_entries}, page_map = {&dialog_map, no_entries},
-                      app_map = {NULL, no_entries};
+                      sheet_map = {&wnd_map, no_entries}, app_map = {NULL, no_entries};
 const msgmap_t *WndGetThisMessageMap(void) { return &wnd_map; }
 const msgmap_t *StaticGetThisMessageMap(void) { return &static_map; }
 const msgmap_t *DialogGetThisMessageMap(void) { return &dialog_map; }
 const msgmap_t *PropertyPageGetThisMessageMap(void) { return &page_map; }
+const msgmap_t *PropertySheetGetThisMessageMap(void) { return &sheet_map; }
 const msgmap_t *WinAppExGetThisMessageMap(void) { return &app_map; }
 
 /* ---- GDI: handles are indexes; an object keeps what it was made with ---- */
