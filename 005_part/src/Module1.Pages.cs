@@ -431,7 +431,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Fills the archive list and enables the buttons for the empty selection.
+	/// Fills the archive list and sets the buttons for the empty selection, which disables them.
 	/// </summary>
 	internal unsafe static int OptionsCDArchivPageOnInitDialog(COptionsCDArchivPage* p)
 	{
