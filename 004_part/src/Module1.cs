@@ -642,7 +642,7 @@ internal partial class Module1
 
     internal unsafe static  int GetOutputTextMetrics(CDC* a, tagTEXTMETRICW* lpMetrics)
     {
-        return GetTextMetricsW(*(int*)((IntPtr)a + 8), lpMetrics);
+        return GetTextMetricsW(*(int*)((IntPtr)a + 4), lpMetrics);
     }
 
     internal unsafe static  void OnSizeDefault(CWnd* a, uint nType, int cx, int cy)
