@@ -87,42 +87,42 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static CHitExportTextPage2* afx(CHitExportTextPage2* p)
+	internal unsafe static CHitExportTextPage2* HitExportTextPage2Construct(CHitExportTextPage2* p)
 	{
 		PropertyPageConstruct((CPropertyPage*)p, 0u, 0u, 0u);
 		ConstructControls(p, 172, 288, 404);
 		return p;
 	}
 
-	internal unsafe static CHitExportTextPage3* agc(CHitExportTextPage3* p)
+	internal unsafe static CHitExportTextPage3* HitExportTextPage3Construct(CHitExportTextPage3* p)
 	{
 		PropertyPageConstruct((CPropertyPage*)p, 0u, 0u, 0u);
 		ConstructControls(p, 172, 288, 404, 520, 636, 752, 868, 984);
 		return p;
 	}
 
-	internal unsafe static CHitExportTextPage4* agj(CHitExportTextPage4* p)
+	internal unsafe static CHitExportTextPage4* HitExportTextPage4Construct(CHitExportTextPage4* p)
 	{
 		PropertyPageConstruct((CPropertyPage*)p, 0u, 0u, 0u);
 		ConstructControls(p, 172, 288, 404, 520, 636, 752, 868, 984);
 		return p;
 	}
 
-	internal unsafe static CHitExportTextPage5* agq(CHitExportTextPage5* p)
+	internal unsafe static CHitExportTextPage5* HitExportTextPage5Construct(CHitExportTextPage5* p)
 	{
 		PropertyPageConstruct((CPropertyPage*)p, 0u, 0u, 0u);
 		ConstructControls(p, 180, 296);
 		return p;
 	}
 
-	internal unsafe static COptCDPlayer* ajq(COptCDPlayer* p)
+	internal unsafe static COptCDPlayer* OptCDPlayerConstruct(COptCDPlayer* p)
 	{
 		PropertyPageConstruct((CPropertyPage*)p, 0u, 0u, 0u);
 		ConstructControls(p, 168, 284, 400);
 		return p;
 	}
 
-	internal unsafe static COptDatabase* akb(COptDatabase* p)
+	internal unsafe static COptDatabase* OptDatabaseConstruct(COptDatabase* p)
 	{
 		PropertyPageConstruct((CPropertyPage*)p, 0u, 0u, 0u);
 		ConstructControls(p, 168, 284, 548, 664, 780, 896);
@@ -144,7 +144,7 @@ internal partial class Module1
 		return p;
 	}
 
-	internal unsafe static COptMisc* aky(COptMisc* p)
+	internal unsafe static COptMisc* OptMiscConstruct(COptMisc* p)
 	{
 		PropertyPageConstruct((CPropertyPage*)p, 0u, 0u, 0u);
 		ConstructControls(p, 196);
@@ -163,13 +163,13 @@ internal partial class Module1
 	/// <summary>
 	/// The check boxes are set from ShowSymbol in OptSymbolOnInitDialog.
 	/// </summary>
-	internal unsafe static COptSymbol* alj(COptSymbol* p)
+	internal unsafe static COptSymbol* OptSymbolConstruct(COptSymbol* p)
 	{
 		PropertyPageConstruct((CPropertyPage*)p, 0u, 0u, 0u);
 		return p;
 	}
 
-	internal unsafe static COptionsCDArchivPage* alt(COptionsCDArchivPage* p)
+	internal unsafe static COptionsCDArchivPage* OptionsCDArchivPageConstruct(COptionsCDArchivPage* p)
 	{
 		PropertyPageConstruct((CPropertyPage*)p, 0u, 0u, 0u);
 		GridListConstruct((CGridListCtrl*)((byte*)p + 168), 0u);
@@ -182,7 +182,7 @@ internal partial class Module1
 		return p;
 	}
 
-	internal unsafe static COptionsPlayPage* ams(COptionsPlayPage* p)
+	internal unsafe static COptionsPlayPage* OptionsPlayPageConstruct(COptionsPlayPage* p)
 	{
 		PropertyPageConstruct((CPropertyPage*)p, 0u, 0u, 0u);
 		ConstructControls(p, 168, 284, 408, 524, 644, 760, 884, 1000);
@@ -196,7 +196,7 @@ internal partial class Module1
 		return p;
 	}
 
-	internal unsafe static COptionsPlugInsPage* apw(COptionsPlugInsPage* p)
+	internal unsafe static COptionsPlugInsPage* OptionsPlugInsPageConstruct(COptionsPlugInsPage* p)
 	{
 		PropertyPageConstruct((CPropertyPage*)p, 0u, 0u, 0u);
 		ConstructControls(p, 168, 284);
@@ -204,7 +204,7 @@ internal partial class Module1
 		return p;
 	}
 
-	internal unsafe static COptionsSoundsPage* aqm(COptionsSoundsPage* p)
+	internal unsafe static COptionsSoundsPage* OptionsSoundsPageConstruct(COptionsSoundsPage* p)
 	{
 		PropertyPageConstruct((CPropertyPage*)p, 0u, 0u, 0u);
 		ConstructControls(p, 168, 284, 408, 524, 640, 760, 884);
@@ -216,7 +216,7 @@ internal partial class Module1
 		return p;
 	}
 
-	internal unsafe static AFX_MSGMAP* aeh()
+	internal unsafe static AFX_MSGMAP* CDArchiveNewDlgGetThisMessageMap()
 	{
 		if (cdArchiveNewDlgMap == null)
 		{
@@ -231,7 +231,7 @@ internal partial class Module1
 		return cdArchiveNewDlgMap;
 	}
 
-	internal unsafe static AFX_MSGMAP* agi()
+	internal unsafe static AFX_MSGMAP* HitExportTextPage3GetThisMessageMap()
 	{
 		if (exportPage3Map == null)
 		{
@@ -246,7 +246,7 @@ internal partial class Module1
 		return exportPage3Map;
 	}
 
-	internal unsafe static AFX_MSGMAP* agp()
+	internal unsafe static AFX_MSGMAP* HitExportTextPage4GetThisMessageMap()
 	{
 		if (exportPage4Map == null)
 		{
@@ -261,7 +261,7 @@ internal partial class Module1
 		return exportPage4Map;
 	}
 
-	internal unsafe static AFX_MSGMAP* agv()
+	internal unsafe static AFX_MSGMAP* HitExportTextPage5GetThisMessageMap()
 	{
 		if (exportPage5Map == null)
 		{
@@ -270,7 +270,7 @@ internal partial class Module1
 		return exportPage5Map;
 	}
 
-	internal unsafe static AFX_MSGMAP* akg()
+	internal unsafe static AFX_MSGMAP* OptDatabaseGetThisMessageMap()
 	{
 		if (optDatabaseMap == null)
 		{
@@ -283,7 +283,7 @@ internal partial class Module1
 		return optDatabaseMap;
 	}
 
-	internal unsafe static AFX_MSGMAP* aly()
+	internal unsafe static AFX_MSGMAP* OptionsCDArchivPageGetThisMessageMap()
 	{
 		if (cdArchivPageMap == null)
 		{
@@ -298,7 +298,7 @@ internal partial class Module1
 		return cdArchivPageMap;
 	}
 
-	internal unsafe static AFX_MSGMAP* amw()
+	internal unsafe static AFX_MSGMAP* OptionsPlayPageGetThisMessageMap()
 	{
 		if (playPageMap == null)
 		{
@@ -312,7 +312,7 @@ internal partial class Module1
 		return playPageMap;
 	}
 
-	internal unsafe static AFX_MSGMAP* ans()
+	internal unsafe static AFX_MSGMAP* HTMLExportDlgGetThisMessageMap()
 	{
 		if (htmlExportDlgMap == null)
 		{
@@ -325,7 +325,7 @@ internal partial class Module1
 		return htmlExportDlgMap;
 	}
 
-	internal unsafe static AFX_MSGMAP* app()
+	internal unsafe static AFX_MSGMAP* OptionsCDArchiveProxyDlgGetThisMessageMap()
 	{
 		if (proxyDlgMap == null)
 		{
@@ -338,7 +338,7 @@ internal partial class Module1
 		return proxyDlgMap;
 	}
 
-	internal unsafe static AFX_MSGMAP* aqb()
+	internal unsafe static AFX_MSGMAP* OptionsPlugInsPageGetThisMessageMap()
 	{
 		if (plugInsPageMap == null)
 		{
@@ -354,7 +354,7 @@ internal partial class Module1
 		return plugInsPageMap;
 	}
 
-	internal unsafe static AFX_MSGMAP* aqr()
+	internal unsafe static AFX_MSGMAP* OptionsSoundsPageGetThisMessageMap()
 	{
 		if (soundsPageMap == null)
 		{
@@ -436,7 +436,7 @@ internal partial class Module1
 	internal unsafe static int OptionsCDArchivPageOnInitDialog(COptionsCDArchivPage* p)
 	{
 		DialogOnInitDialog((CDialog*)p);
-		ami(p);
+		OptionsCDArchivPageFillList(p);
 		OptionsCDArchivPageUpdateButtons(p);
 		return 1;
 	}
@@ -444,7 +444,7 @@ internal partial class Module1
 	/// <summary>
 	/// Fills the archive list at 168 with one row an archive, row n being CDArchives[n].
 	/// </summary>
-	internal unsafe static void ami(COptionsCDArchivPage* p)
+	internal unsafe static void OptionsCDArchivPageFillList(COptionsCDArchivPage* p)
 	{
 		// Message 4105 is LVM_DELETEALLITEMS.
 		SendMessageW(*(HWND__**)((byte*)p + 200), 4105u, 0u, 0);
@@ -461,7 +461,7 @@ internal partial class Module1
 	/// Edits the selected archive in the archive dialog; OK writes its name and type back, refills
 	/// the list and selects the row again.
 	/// </summary>
-	internal unsafe static void amf(COptionsCDArchivPage* p)
+	internal unsafe static void OptionsCDArchivPageEditArchive(COptionsCDArchivPage* p)
 	{
 		int selected = GridListGetSelectedItem((CGridListCtrl*)((byte*)p + 168));
 		if (selected < 0)
@@ -479,7 +479,7 @@ internal partial class Module1
 		{
 			archive.ArchiveName = new string(StringGetText((w*)((byte*)dlg + 616)));
 			archive.Type = (CDArchiveType)(*(int*)((byte*)dlg + 620));
-			ami(p);
+			OptionsCDArchivPageFillList(p);
 			ListCtrlSetItemState((CListCtrl*)((byte*)p + 168), selected, 2u, 2u);
 			OptionsCDArchivPageUpdateButtons(p);
 		}
@@ -536,7 +536,7 @@ internal partial class Module1
 	/// Page 3: available fields in 1052 (868), chosen in 1063 (984); add 1056, remove 1057, add
 	/// all 1058, remove all 1060, up 1100, down 1101.
 	/// </summary>
-	internal unsafe static void agg(CHitExportTextPage3* p)
+	internal unsafe static void HitExportTextPage3UpdateButtons(CHitExportTextPage3* p)
 	{
 		UpdateFieldButtons((byte*)p, 868, 984, 520, 288, 636, 172, 752, 404);
 	}
@@ -544,39 +544,39 @@ internal partial class Module1
 	/// <summary>
 	/// Page 4: available fields in 1065 (868), chosen in 1064 (984), the same button ids.
 	/// </summary>
-	internal unsafe static void agn(CHitExportTextPage4* p)
+	internal unsafe static void HitExportTextPage4UpdateButtons(CHitExportTextPage4* p)
 	{
 		UpdateFieldButtons((byte*)p, 868, 984, 404, 288, 520, 172, 636, 752);
 	}
 
-	internal unsafe static void ahg(CHitExportTextPage3* p)
+	internal unsafe static void HitExportTextPage3AddField(CHitExportTextPage3* p)
 	{
 		MoveListEntry((CListBox*)((byte*)p + 868), (CListBox*)((byte*)p + 984));
-		agg(p);
+		HitExportTextPage3UpdateButtons(p);
 	}
 
-	internal unsafe static void ahf(CHitExportTextPage3* p)
+	internal unsafe static void HitExportTextPage3RemoveField(CHitExportTextPage3* p)
 	{
 		MoveListEntry((CListBox*)((byte*)p + 984), (CListBox*)((byte*)p + 868));
-		agg(p);
+		HitExportTextPage3UpdateButtons(p);
 	}
 
-	internal unsafe static void ahq(CHitExportTextPage4* p)
+	internal unsafe static void HitExportTextPage4AddField(CHitExportTextPage4* p)
 	{
 		MoveListEntry((CListBox*)((byte*)p + 868), (CListBox*)((byte*)p + 984));
-		agn(p);
+		HitExportTextPage4UpdateButtons(p);
 	}
 
-	internal unsafe static void ahp(CHitExportTextPage4* p)
+	internal unsafe static void HitExportTextPage4RemoveField(CHitExportTextPage4* p)
 	{
 		MoveListEntry((CListBox*)((byte*)p + 984), (CListBox*)((byte*)p + 868));
-		agn(p);
+		HitExportTextPage4UpdateButtons(p);
 	}
 
 	/// <summary>
 	/// Configures the output device chosen in the output combo (1480, handle at 556).
 	/// </summary>
-	internal unsafe static void aqu(COptionsSoundsPage* p)
+	internal unsafe static void OptionsSoundsPageConfigureOutput(COptionsSoundsPage* p)
 	{
 		int device = SendMessageW(*(HWND__**)((byte*)p + 556), 327u, 0u, 0);
 		if (device >= 0)

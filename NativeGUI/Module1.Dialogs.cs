@@ -816,7 +816,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* CDArchiveNewDlgGetMessageMap(CCDArchiveNewDlg* p)
 	{
-		return aeh();
+		return CDArchiveNewDlgGetThisMessageMap();
 	}
 
 	internal unsafe static void CDArchiveNewDlgUpdateControls(CCDArchiveNewDlg* p)
@@ -939,7 +939,7 @@ internal partial class Module1
 		CHitExportTextPage2* result;
 		try
 		{
-			result = ((ptr == null) ? null : afx(ptr));
+			result = ((ptr == null) ? null : HitExportTextPage2Construct(ptr));
 			constructed = true;
 		}
 		finally
@@ -964,7 +964,7 @@ internal partial class Module1
 		CHitExportTextPage3* result;
 		try
 		{
-			result = ((ptr == null) ? null : agc(ptr));
+			result = ((ptr == null) ? null : HitExportTextPage3Construct(ptr));
 			constructed = true;
 		}
 		finally
@@ -989,7 +989,7 @@ internal partial class Module1
 		CHitExportTextPage4* result;
 		try
 		{
-			result = ((ptr == null) ? null : agj(ptr));
+			result = ((ptr == null) ? null : HitExportTextPage4Construct(ptr));
 			constructed = true;
 		}
 		finally
@@ -1014,7 +1014,7 @@ internal partial class Module1
 		CHitExportTextPage5* result;
 		try
 		{
-			result = ((ptr == null) ? null : agq(ptr));
+			result = ((ptr == null) ? null : HitExportTextPage5Construct(ptr));
 			constructed = true;
 		}
 		finally
@@ -1058,7 +1058,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* HitExportTextPage3GetMessageMap(CHitExportTextPage3* p)
 	{
-		return agi();
+		return HitExportTextPage3GetThisMessageMap();
 	}
 
 	internal unsafe static void HitExportTextPage4DoDataExchange(CHitExportTextPage4* p, CDataExchange* pDX)
@@ -1075,7 +1075,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* HitExportTextPage4GetMessageMap(CHitExportTextPage4* p)
 	{
-		return agp();
+		return HitExportTextPage4GetThisMessageMap();
 	}
 
 	internal unsafe static void HitExportTextPage5DoDataExchange(CHitExportTextPage5* p, CDataExchange* pDX)
@@ -1086,47 +1086,47 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* HitExportTextPage5GetMessageMap(CHitExportTextPage5* p)
 	{
-		return agv();
+		return HitExportTextPage5GetThisMessageMap();
 	}
 
 	internal unsafe static void HitExportTextPage3OnSelChangeAvailable(CHitExportTextPage3* p)
 	{
-		agg(p);
+		HitExportTextPage3UpdateButtons(p);
 	}
 
 	internal unsafe static void HitExportTextPage3OnSelChangeSelected(CHitExportTextPage3* p)
 	{
-		agg(p);
+		HitExportTextPage3UpdateButtons(p);
 	}
 
 	internal unsafe static void HitExportTextPage3OnDblClkAvailable(CHitExportTextPage3* p)
 	{
-		ahg(p);
+		HitExportTextPage3AddField(p);
 	}
 
 	internal unsafe static void HitExportTextPage3OnDblClkSelected(CHitExportTextPage3* p)
 	{
-		ahf(p);
+		HitExportTextPage3RemoveField(p);
 	}
 
 	internal unsafe static void HitExportTextPage4OnDblClkAvailable(CHitExportTextPage4* p)
 	{
-		ahq(p);
+		HitExportTextPage4AddField(p);
 	}
 
 	internal unsafe static void HitExportTextPage4OnDblClkSelected(CHitExportTextPage4* p)
 	{
-		ahp(p);
+		HitExportTextPage4RemoveField(p);
 	}
 
 	internal unsafe static void HitExportTextPage4OnSelChangeAvailable(CHitExportTextPage4* p)
 	{
-		agn(p);
+		HitExportTextPage4UpdateButtons(p);
 	}
 
 	internal unsafe static void HitExportTextPage4OnSelChangeSelected(CHitExportTextPage4* p)
 	{
-		agn(p);
+		HitExportTextPage4UpdateButtons(p);
 	}
 
 	[DebuggerStepThrough]
@@ -1313,7 +1313,7 @@ internal partial class Module1
 		COptCDPlayer* result;
 		try
 		{
-			result = ((ptr == null) ? null : ajq(ptr));
+			result = ((ptr == null) ? null : OptCDPlayerConstruct(ptr));
 			constructed = true;
 		}
 		finally
@@ -1357,7 +1357,7 @@ internal partial class Module1
 		COptDatabase* result;
 		try
 		{
-			result = ((ptr == null) ? null : akb(ptr));
+			result = ((ptr == null) ? null : OptDatabaseConstruct(ptr));
 			constructed = true;
 		}
 		finally
@@ -1400,7 +1400,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* OptDatabaseGetMessageMap(COptDatabase* p)
 	{
-		return akg();
+		return OptDatabaseGetThisMessageMap();
 	}
 
 	internal unsafe static void OptDatabaseOnSamplerFixedArtist(COptDatabase* p)
@@ -1472,7 +1472,7 @@ internal partial class Module1
 		COptMisc* result;
 		try
 		{
-			result = ((ptr == null) ? null : aky(ptr));
+			result = ((ptr == null) ? null : OptMiscConstruct(ptr));
 			constructed = true;
 		}
 		finally
@@ -1528,7 +1528,7 @@ internal partial class Module1
 		COptSymbol* result;
 		try
 		{
-			result = ((ptr == null) ? null : alj(ptr));
+			result = ((ptr == null) ? null : OptSymbolConstruct(ptr));
 			constructed = true;
 		}
 		finally
@@ -1626,7 +1626,7 @@ internal partial class Module1
 		COptionsCDArchivPage* result;
 		try
 		{
-			result = ((ptr == null) ? null : alt(ptr));
+			result = ((ptr == null) ? null : OptionsCDArchivPageConstruct(ptr));
 			constructed = true;
 		}
 		finally
@@ -1660,7 +1660,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* OptionsCDArchivPageGetMessageMap(COptionsCDArchivPage* p)
 	{
-		return aly();
+		return OptionsCDArchivPageGetThisMessageMap();
 	}
 
 	internal unsafe static void OptionsCDArchivPageOnOK(COptionsCDArchivPage* p)
@@ -1700,7 +1700,7 @@ internal partial class Module1
 
 	internal unsafe static void OptionsCDArchivPageOnDblClkList(COptionsCDArchivPage* p, tagNMHDR* pNMHDR, int* pResult)
 	{
-		amf(p);
+		OptionsCDArchivPageEditArchive(p);
 		*pResult = 0;
 	}
 
@@ -1719,7 +1719,7 @@ internal partial class Module1
 		Settings.Current.CDArchives[selected] = cDArchiveConfig;
 		// The list is refilled from the swapped settings before the moved row is selected again
 		// with LVIS_SELECTED (2). Selecting first would mark a row that the refill then replaces.
-		ami(p);
+		OptionsCDArchivPageFillList(p);
 		ListCtrlSetItemState((CListCtrl*)((byte*)p + 168), target, 2u, 2u);
 		OptionsCDArchivPageUpdateButtons(p);
 	}
@@ -1734,7 +1734,7 @@ internal partial class Module1
 		CDArchiveConfig cDArchiveConfig = Settings.Current.CDArchives[target];
 		Settings.Current.CDArchives[target] = Settings.Current.CDArchives[selected];
 		Settings.Current.CDArchives[selected] = cDArchiveConfig;
-		ami(p);
+		OptionsCDArchivPageFillList(p);
 		ListCtrlSetItemState((CListCtrl*)((byte*)p + 168), target, 2u, 2u);
 		OptionsCDArchivPageUpdateButtons(p);
 	}
@@ -1746,7 +1746,7 @@ internal partial class Module1
 		COptionsPlayPage* result;
 		try
 		{
-			result = ((ptr == null) ? null : ams(ptr));
+			result = ((ptr == null) ? null : OptionsPlayPageConstruct(ptr));
 			constructed = true;
 		}
 		finally
@@ -1783,7 +1783,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* OptionsPlayPageGetMessageMap(COptionsPlayPage* p)
 	{
-		return amw();
+		return OptionsPlayPageGetThisMessageMap();
 	}
 
 	internal unsafe static void OptionsPlayPageOnOK(COptionsPlayPage* p)
@@ -1846,7 +1846,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* HTMLExportDlgGetMessageMap(CHTMLExportDlg* p)
 	{
-		return ans();
+		return HTMLExportDlgGetThisMessageMap();
 	}
 
 	internal unsafe static void HTMLExportDlgOnChangeTitle(CHTMLExportDlg* p)
@@ -1950,7 +1950,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* OptionsCDArchiveProxyDlgGetMessageMap(COptionsCDArchiveProxyDlg* p)
 	{
-		return app();
+		return OptionsCDArchiveProxyDlgGetThisMessageMap();
 	}
 
 	internal unsafe static int OptionsCDArchiveProxyDlgOnInitDialog(COptionsCDArchiveProxyDlg* p)
@@ -1985,7 +1985,7 @@ internal partial class Module1
 		COptionsPlugInsPage* result;
 		try
 		{
-			result = ((ptr == null) ? null : apw(ptr));
+			result = ((ptr == null) ? null : OptionsPlugInsPageConstruct(ptr));
 			constructed = true;
 		}
 		finally
@@ -2016,7 +2016,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* OptionsPlugInsPageGetMessageMap(COptionsPlugInsPage* p)
 	{
-		return aqb();
+		return OptionsPlugInsPageGetThisMessageMap();
 	}
 
 	internal unsafe static void OptionsPlugInsPageOnUpdateData(COptionsPlugInsPage* p)
@@ -2070,7 +2070,7 @@ internal partial class Module1
 		COptionsSoundsPage* result;
 		try
 		{
-			result = ((ptr == null) ? null : aqm(ptr));
+			result = ((ptr == null) ? null : OptionsSoundsPageConstruct(ptr));
 			constructed = true;
 		}
 		finally
@@ -2106,7 +2106,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* OptionsSoundsPageGetMessageMap(COptionsSoundsPage* p)
 	{
-		return aqr();
+		return OptionsSoundsPageGetThisMessageMap();
 	}
 
 	internal unsafe static void OptionsSoundsPageOnOK(COptionsSoundsPage* p)
@@ -2134,7 +2134,7 @@ internal partial class Module1
 
 	internal unsafe static void OptionsSoundsPageOnConfigureOutput(COptionsSoundsPage* p)
 	{
-		aqu(p);
+		OptionsSoundsPageConfigureOutput(p);
 	}
 
 	internal unsafe static void OptionsSoundsPageOnDetectTrackInfo(COptionsSoundsPage* p)

@@ -68,7 +68,7 @@ internal partial class Module1
     /// Constructs the application base: its CWinAppEx base, which makes it the module's
     /// application, and the sound names at 464 to 508 that PlaySoundEvent reads.
     /// </summary>
-    internal unsafe static CHitbaseWinAppBase* awp(CHitbaseWinAppBase* a)
+    internal unsafe static CHitbaseWinAppBase* ConstructWinAppBase(CHitbaseWinAppBase* a)
     {
         WinAppConstruct((CWinApp*)a, null);
         for (int offset = 464; offset <= 508; offset += 4)
@@ -78,7 +78,7 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static void awq(CHitbaseWinAppBase* a)
+    internal unsafe static void DestructWinAppBase(CHitbaseWinAppBase* a)
     {
         for (int offset = 464; offset <= 508; offset += 4)
         {
@@ -90,12 +90,12 @@ internal partial class Module1
     /// <summary>
     /// Frees the block of an application base whose construction failed.
     /// </summary>
-    internal unsafe static void ato(void* a)
+    internal unsafe static void FreeWinAppBase(void* a)
     {
         delete(a);
     }
 
-    internal unsafe static AFX_MSGMAP* awu()
+    internal unsafe static AFX_MSGMAP* GetWinAppThisMessageMap()
     {
         if (winAppBaseMap == null)
         {
@@ -107,7 +107,7 @@ internal partial class Module1
     /// <summary>
     /// The check dialog takes its commands in OnCheckDlgCommand, so its map adds no entry.
     /// </summary>
-    internal unsafe static AFX_MSGMAP* axl()
+    internal unsafe static AFX_MSGMAP* GetCheckDlgThisMessageMap()
     {
         if (checkDlgMap == null)
         {
@@ -116,7 +116,7 @@ internal partial class Module1
         return checkDlgMap;
     }
 
-    internal unsafe static void ayg(CHyperlinkStatic* a)
+    internal unsafe static void DestructHyperlinkStatic(CHyperlinkStatic* a)
     {
         GdiObjectDeleteObject((CGdiObject*)((IntPtr)a + 124));
         StringDestruct((x*)((IntPtr)a + 116));
@@ -126,7 +126,7 @@ internal partial class Module1
     /// <summary>
     /// WM_DESTROY (2) and WM_SETCURSOR (32).
     /// </summary>
-    internal unsafe static AFX_MSGMAP* ayi()
+    internal unsafe static AFX_MSGMAP* GetHyperlinkThisMessageMap()
     {
         if (hyperlinkMap == null)
         {
@@ -142,14 +142,14 @@ internal partial class Module1
     /// <summary>
     /// The matrix control's brush at 4468 and credits at 4412, then its window.
     /// </summary>
-    internal unsafe static void azl(CMatrixCtrl* a)
+    internal unsafe static void DestructMatrixCtrl(CMatrixCtrl* a)
     {
         GdiObjectDeleteObject((CGdiObject*)((IntPtr)a + 4468));
         StringDestruct((x*)((IntPtr)a + 4412));
         WndDestruct((CWnd*)a);
     }
 
-    internal unsafe static AFX_MSGMAP* azn()
+    internal unsafe static AFX_MSGMAP* GetMatrixThisMessageMap()
     {
         if (matrixMap == null)
         {
@@ -158,7 +158,7 @@ internal partial class Module1
         return matrixMap;
     }
 
-    internal unsafe static void azs(CMatrixCtrl* a)
+    internal unsafe static void InvalidateMatrix(CMatrixCtrl* a)
     {
         InvalidateWindowRect((CWnd*)a, null, 1);
     }
@@ -166,7 +166,7 @@ internal partial class Module1
     /// <summary>
     /// The four MD5 state words, then a zero bit count and an empty buffer.
     /// </summary>
-    internal unsafe static void bbc(CMD5* a)
+    internal unsafe static void Md5Init(CMD5* a)
     {
         uint* state = (uint*)a;
         state[0] = 0x67452301u;

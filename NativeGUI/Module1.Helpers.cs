@@ -286,7 +286,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static  void* DestroyWinAppBase(CHitbaseWinAppBase* a, uint b)
     {
-        awq(a);
+        DestructWinAppBase(a);
         if ((b & 1u) != 0u)
         {
             delete(a);
@@ -307,7 +307,7 @@ internal partial class Module1
         {
             if (ptr != null)
             {
-                result = awp(ptr);
+                result = ConstructWinAppBase(ptr);
                 constructed = true;
             }
             else
@@ -320,7 +320,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&ato), (void*)ptr);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&FreeWinAppBase), (void*)ptr);
             }
         }
         return (CObject*)result;
@@ -343,7 +343,7 @@ internal partial class Module1
 
     internal unsafe static  AFX_MSGMAP* GetWinAppMessageMap(CHitbaseWinAppBase* a)
     {
-        return awu();
+        return GetWinAppThisMessageMap();
     }
 
     internal unsafe static  uint GetIdleDelay(CWinApp* a)
@@ -406,7 +406,7 @@ internal partial class Module1
 
     internal unsafe static  AFX_MSGMAP* GetCheckDlgMessageMap(CCommonCheckDlg* a)
     {
-        return axl();
+        return GetCheckDlgThisMessageMap();
     }
 
     /// <summary>
@@ -470,7 +470,7 @@ internal partial class Module1
 
     internal unsafe static  void* DestroyHyperlinkStatic(CHyperlinkStatic* a, uint b)
     {
-        ayg(a);
+        DestructHyperlinkStatic(a);
         if ((b & 1u) != 0u)
         {
             delete(a);
@@ -480,7 +480,7 @@ internal partial class Module1
 
     internal unsafe static  AFX_MSGMAP* GetHyperlinkMessageMap(CHyperlinkStatic* a)
     {
-        return ayi();
+        return GetHyperlinkThisMessageMap();
     }
 
     internal unsafe static  void OnHyperlinkDestroy(CHyperlinkStatic* a)
@@ -582,7 +582,7 @@ internal partial class Module1
 
     internal unsafe static  void* DestroyMatrixCtrl(CMatrixCtrl* a, uint b)
     {
-        azl(a);
+        DestructMatrixCtrl(a);
         if ((b & 1u) != 0u)
         {
             delete(a);
@@ -592,13 +592,13 @@ internal partial class Module1
 
     internal unsafe static  AFX_MSGMAP* GetMatrixMessageMap(CMatrixCtrl* a)
     {
-        return azn();
+        return GetMatrixThisMessageMap();
     }
 
     internal unsafe static  void SetMatrixTextColor(CMatrixCtrl* a, uint color)
     {
         *(int*)((IntPtr)a + 4348) = (int)color;
-        azs(a);
+        InvalidateMatrix(a);
     }
 
     /// <summary>
@@ -612,7 +612,7 @@ internal partial class Module1
         GdiObjectDeleteObject((CGdiObject*)ptr);
         uint brushColor = (uint)(*(int*)((IntPtr)a + 4344));
         GdiObjectAttach((CGdiObject*)ptr, (void*)CreateSolidBrush(brushColor));
-        azs(a);
+        InvalidateMatrix(a);
     }
 
     internal unsafe static  void SetMatrixCredits(CMatrixCtrl* a, char* lpszCredits)
@@ -672,7 +672,7 @@ internal partial class Module1
 
     internal unsafe static  CMD5* ConstructMd5(CMD5* a)
     {
-        bbc(a);
+        Md5Init(a);
         return a;
     }
 
