@@ -75,11 +75,11 @@ internal partial class Module1
 	{
 		foreach (int offset in offsets)
 		{
-			StringConstruct((x*)((byte*)p + offset));
+			StringConstruct((CStringT*)((byte*)p + offset));
 		}
 	}
 
-	internal unsafe static void AssignString(x* s, string value)
+	internal unsafe static void AssignString(CStringT* s, string value)
 	{
 		fixed (char* text = value ?? "")
 		{
@@ -132,9 +132,9 @@ internal partial class Module1
 		*(int*)((byte*)p + 520) = settings.AutoBackup ? 1 : 0;
 		*(int*)((byte*)p + 528) = settings.AutoDateToday ? 1 : 0;
 		*(int*)((byte*)p + 532) = settings.SamplerUseFixedArtist ? 1 : 0;
-		AssignString((x*)((byte*)p + 536), settings.SamplerFixedArtistText);
+		AssignString((CStringT*)((byte*)p + 536), settings.SamplerFixedArtistText);
 		*(int*)((byte*)p + 540) = settings.NoDuplicateArchiveNumbers ? 1 : 0;
-		AssignString((x*)((byte*)p + 544), settings.AutoBackupDirectory);
+		AssignString((CStringT*)((byte*)p + 544), settings.AutoBackupDirectory);
 		*(int*)((byte*)p + 1012) = settings.AutoCompleteArtist ? 1 : 0;
 		*(int*)((byte*)p + 1016) = settings.AutoCompleteCDTitle ? 1 : 0;
 		*(int*)((byte*)p + 1020) = settings.AutoCompleteTrackname ? 1 : 0;
@@ -153,7 +153,7 @@ internal partial class Module1
 		*(int*)((byte*)p + 168) = settings.ShowSplashScreen ? 1 : 0;
 		*(int*)((byte*)p + 172) = settings.AutoCheckNewVersion ? 1 : 0;
 		*(int*)((byte*)p + 176) = settings.AutoCheckAnnouncement ? 1 : 0;
-		AssignString((x*)((byte*)p + 180), settings.DefaultCDCoverPath);
+		AssignString((CStringT*)((byte*)p + 180), settings.DefaultCDCoverPath);
 		*(int*)((byte*)p + 184) = settings.UseMCI ? 1 : 0;
 		*(int*)((byte*)p + 188) = settings.DisableCDText ? 1 : 0;
 		*(int*)((byte*)p + 192) = settings.DisableScreenSaver ? 1 : 0;
@@ -188,7 +188,7 @@ internal partial class Module1
 		ConstructControls(p, 168, 284, 408, 524, 644, 760, 884, 1000);
 		ConstructStrings(p, 400);
 		Settings settings = Settings.Current;
-		AssignString((x*)((byte*)p + 400), settings.PartyModusPassword);
+		AssignString((CStringT*)((byte*)p + 400), settings.PartyModusPassword);
 		*(int*)((byte*)p + 404) = settings.PartyModusEnablePassword ? 1 : 0;
 		*(int*)((byte*)p + 640) = settings.ScrobbleActive ? 1 : 0;
 		*(int*)((byte*)p + 876) = settings.PartyModeAllowPlayNext ? 1 : 0;
@@ -211,7 +211,7 @@ internal partial class Module1
 		ConstructStrings(p, 400, 876);
 		Settings settings = Settings.Current;
 		*(int*)((byte*)p + 756) = settings.DetectTrackInfoFromFilename ? 1 : 0;
-		AssignString((x*)((byte*)p + 876), settings.DetectTrackInfoDelimiter);
+		AssignString((CStringT*)((byte*)p + 876), settings.DetectTrackInfoDelimiter);
 		*(int*)((byte*)p + 880) = settings.DeleteLeadingNumbers ? 1 : 0;
 		return p;
 	}
@@ -473,18 +473,18 @@ internal partial class Module1
 		DialogConstruct((CDialog*)dlg, 0u, (CWnd*)p);
 		ConstructControls(dlg, 148, 264, 380, 496, 640, 756, 872);
 		ConstructStrings(dlg, 616, 636);
-		AssignString((x*)((byte*)dlg + 616), archive.ArchiveName);
+		AssignString((CStringT*)((byte*)dlg + 616), archive.ArchiveName);
 		*(int*)((byte*)dlg + 620) = (int)archive.Type;
 		if (DialogDoModal((CDialog*)dlg) == 1)
 		{
-			archive.ArchiveName = new string(StringGetText((w*)((byte*)dlg + 616)));
+			archive.ArchiveName = new string(StringGetText((CSimpleStringT*)((byte*)dlg + 616)));
 			archive.Type = (CDArchiveType)(*(int*)((byte*)dlg + 620));
 			OptionsCDArchivPageFillList(p);
 			ListCtrlSetItemState((CListCtrl*)((byte*)p + 168), selected, 2u, 2u);
 			OptionsCDArchivPageUpdateButtons(p);
 		}
-		StringDestruct((x*)((byte*)dlg + 636));
-		StringDestruct((x*)((byte*)dlg + 616));
+		StringDestruct((CStringT*)((byte*)dlg + 636));
+		StringDestruct((CStringT*)((byte*)dlg + 616));
 		DialogDestruct((CDialog*)dlg);
 		FreeObject(dlg);
 	}
@@ -521,12 +521,12 @@ internal partial class Module1
 		{
 			return;
 		}
-		x text;
+		CStringT text;
 		StringConstruct(&text);
 		ListBoxGetText(from, selected, &text);
 		int data = SendMessageW(source, 409u, (uint)selected, 0);
 		SendMessageW(source, 386u, (uint)selected, 0);
-		int index = SendMessageW(target, 384u, 0u, StringGetText((w*)&text));
+		int index = SendMessageW(target, 384u, 0u, StringGetText((CSimpleStringT*)&text));
 		SendMessageW(target, 410u, (uint)index, data);
 		SendMessageW(target, 390u, (uint)index, 0);
 		StringDestruct(&text);

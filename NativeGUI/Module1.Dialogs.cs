@@ -19,22 +19,22 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringIsEmpty", SetLastError = true)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static extern bool StringIsEmpty(w* p0);
+	internal unsafe static extern bool StringIsEmpty(CSimpleStringT* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "StringConcatenate", SetLastError = true)]
-	internal unsafe static extern void StringConcatenate(w* p0, char* p1, int p2, char* p3, int p4);
+	internal unsafe static extern void StringConcatenate(CSimpleStringT* p0, char* p1, int p2, char* p3, int p4);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringConstructWithManager", SetLastError = true)]
-	internal unsafe static extern x* StringConstruct(x* p0, IAtlStringMgr* p1);
+	internal unsafe static extern CStringT* StringConstruct(CStringT* p0, IAtlStringMgr* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringGetManager", SetLastError = true)]
-	internal unsafe static extern IAtlStringMgr* StringGetManager(x* p0);
+	internal unsafe static extern IAtlStringMgr* StringGetManager(CStringT* p0);
 
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "DialogCreate", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -54,7 +54,7 @@ internal partial class Module1
 	[DllImport("mfc", EntryPoint = "ComboGetLBText", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void ComboGetLBText(CComboBox* p0, int p1, x* p2);
+	internal unsafe static extern void ComboGetLBText(CComboBox* p0, int p1, CStringT* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "WndEnableWindow", SetLastError = true)]
@@ -64,17 +64,17 @@ internal partial class Module1
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringAssignAnsi", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern x* StringAssign(x* p0, sbyte* p1);
+	internal unsafe static extern CStringT* StringAssign(CStringT* p0, sbyte* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "FileDialogGetPathName", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern x* FileDialogGetPathName(CFileDialog* p0, x* p1);
+	internal unsafe static extern CStringT* FileDialogGetPathName(CFileDialog* p0, CStringT* p1);
 
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "NewFileDialogShow", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal unsafe static extern int NewFileDialogShow(CNewFileDialog* p0, x* p1);
+	internal unsafe static extern int NewFileDialogShow(CNewFileDialog* p0, CStringT* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -94,17 +94,17 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringLoad", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int StringLoad(x* p0, uint p1);
+	internal unsafe static extern int StringLoad(CStringT* p0, uint p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringConstructFromText", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern x* StringConstruct(x* p0, char* p1);
+	internal unsafe static extern CStringT* StringConstruct(CStringT* p0, char* p1);
 
 	[DllImport("mfc", EntryPoint = "SelectDirectory", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal unsafe static extern x* SelectDirectory(x* p0, CWnd* p1, x* p2, x* p3);
+	internal unsafe static extern CStringT* SelectDirectory(CStringT* p0, CWnd* p1, CStringT* p2, CStringT* p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "WndUpdateData", SetLastError = true)]
@@ -119,7 +119,7 @@ internal partial class Module1
 	[DllImport("mfc", EntryPoint = "get_string", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern x* get_string(x* p0, int p1);
+	internal unsafe static extern CStringT* get_string(CStringT* p0, int p1);
 
 	[DllImport("mfc", EntryPoint = "WndSetWindowText", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
@@ -134,7 +134,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "DDX_Text", SetLastError = true)]
-	internal unsafe static extern void DDX_Text(CDataExchange* p0, int p1, x* p2);
+	internal unsafe static extern void DDX_Text(CDataExchange* p0, int p1, CStringT* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -144,7 +144,7 @@ internal partial class Module1
 	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "DDX_CBString", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void DDX_CBString(CDataExchange* p0, int p1, x* p2);
+	internal unsafe static extern void DDX_CBString(CDataExchange* p0, int p1, CStringT* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "DDX_Check", SetLastError = true)]
@@ -164,7 +164,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringAssign", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern x* StringAssign(x* p0, char* p1);
+	internal unsafe static extern CStringT* StringAssign(CStringT* p0, char* p1);
 
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "EditDestruct", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -174,12 +174,12 @@ internal partial class Module1
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringDestruct", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void StringDestruct(x* p0);
+	internal unsafe static extern void StringDestruct(CStringT* p0);
 
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringConstruct", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal unsafe static extern x* StringConstruct(x* p0);
+	internal unsafe static extern CStringT* StringConstruct(CStringT* p0);
 
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "ButtonDestruct", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -229,17 +229,17 @@ internal partial class Module1
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringGetText", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern char* StringGetText(w* p0);
+	internal unsafe static extern char* StringGetText(CSimpleStringT* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringGetLength", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal unsafe static extern int StringGetLength(w* p0);
+	internal unsafe static extern int StringGetLength(CSimpleStringT* p0);
 
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringAssignString", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern x* StringAssign(x* p0, x* p1);
+	internal unsafe static extern CStringT* StringAssign(CStringT* p0, CStringT* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -324,7 +324,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "FieldListLoad", SetLastError = true)]
-	internal unsafe static extern void FieldListLoad(CFieldList* p0, x* p1, HKEY__* p2);
+	internal unsafe static extern void FieldListLoad(CFieldList* p0, CStringT* p1, HKEY__* p2);
 
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "FieldListAddField", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
@@ -344,7 +344,7 @@ internal partial class Module1
 	[DllImport("mfc", EntryPoint = "RegistryWriteInt", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void RegistryWriteInt(HKEY__* p0, x* p1, int p2);
+	internal unsafe static extern void RegistryWriteInt(HKEY__* p0, CStringT* p1, int p2);
 
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "WndGetCheckedRadioButton", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -359,17 +359,17 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "RegistryWriteString", SetLastError = true)]
-	internal unsafe static extern void RegistryWriteString(HKEY__* p0, x* p1, x* p2);
+	internal unsafe static extern void RegistryWriteString(HKEY__* p0, CStringT* p1, CStringT* p2);
 
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "WndGetWindowText", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void WndGetWindowText(CWnd* p0, x* p1);
+	internal unsafe static extern void WndGetWindowText(CWnd* p0, CStringT* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "RegistryReadString", SetLastError = true)]
-	internal unsafe static extern x* RegistryReadString(x* p0, HKEY__* p1, x* p2, x* p3);
+	internal unsafe static extern CStringT* RegistryReadString(CStringT* p0, HKEY__* p1, CStringT* p2, CStringT* p3);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -389,12 +389,12 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "ListBoxGetText", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void ListBoxGetText(CListBox* p0, int p1, x* p2);
+	internal unsafe static extern void ListBoxGetText(CListBox* p0, int p1, CStringT* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "FieldListSave", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void FieldListSave(CFieldList* p0, x* p1, HKEY__* p2);
+	internal unsafe static extern void FieldListSave(CFieldList* p0, CStringT* p1, HKEY__* p2);
 
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "FieldListConstruct", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -414,7 +414,7 @@ internal partial class Module1
 	[DllImport("mfc", EntryPoint = "RegistryOpenKey", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern HKEY__* RegistryOpenKey(x* p0);
+	internal unsafe static extern HKEY__* RegistryOpenKey(CStringT* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "RegCloseKey", SetLastError = true)]
@@ -444,7 +444,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "SimpleStringConstruct", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern w* SimpleStringConstruct(w* p0, IAtlStringMgr* p1);
+	internal unsafe static extern CSimpleStringT* SimpleStringConstruct(CSimpleStringT* p0, IAtlStringMgr* p1);
 
 	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "AfxGetStringManager", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
@@ -454,7 +454,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "SimpleStringDestruct", SetLastError = true)]
-	internal unsafe static extern void SimpleStringDestruct(w* p0);
+	internal unsafe static extern void SimpleStringDestruct(CSimpleStringT* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -538,7 +538,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "ShowWindowMessage", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void ShowWindowMessage(CWnd* p0, x* p1);
+	internal unsafe static extern void ShowWindowMessage(CWnd* p0, CStringT* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "LoadCursorW", SetLastError = true)]
@@ -623,7 +623,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "time2long", SetLastError = true)]
-	internal unsafe static extern int time2long(x* p0);
+	internal unsafe static extern int time2long(CStringT* p0);
 
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "PropertyPageOnOK", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -633,7 +633,7 @@ internal partial class Module1
 	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "LongToTime", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal unsafe static extern x* LongToTime(x* p0, int p1);
+	internal unsafe static extern CStringT* LongToTime(CStringT* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -668,58 +668,58 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "AppendNumber", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void AppendNumber(x* p0, int p1);
+	internal unsafe static extern void AppendNumber(CStringT* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "CopyString", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal unsafe static extern void CopyString(x* p0, x* p1);
+	internal unsafe static extern void CopyString(CStringT* p0, CStringT* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "FindCharacter", SetLastError = true)]
-	internal unsafe static extern int FindCharacter(x* p0, int p1);
+	internal unsafe static extern int FindCharacter(CStringT* p0, int p1);
 
 	[DllImport("mfc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "CombineStrings", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern x* CombineStrings(x* p0, x* p1, x* p2);
+	internal unsafe static extern CStringT* CombineStrings(CStringT* p0, CStringT* p1, CStringT* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringGetAt", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U2)]
-	internal unsafe static extern char StringGetAt(w* p0, int p1);
+	internal unsafe static extern char StringGetAt(CSimpleStringT* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringAppend", SetLastError = true)]
-	internal unsafe static extern x* StringAppend(x* p0, char* p1);
+	internal unsafe static extern CStringT* StringAppend(CStringT* p0, char* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringReplace", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal unsafe static extern int StringReplace(x* p0, char* p1, char* p2);
+	internal unsafe static extern int StringReplace(CStringT* p0, char* p1, char* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringFind", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal unsafe static extern int StringFind(x* p0, char* p1, int p2);
+	internal unsafe static extern int StringFind(CStringT* p0, char* p1, int p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringMid", SetLastError = true)]
-	internal unsafe static extern x* StringMid(x* p0, x* p1, int p2);
+	internal unsafe static extern CStringT* StringMid(CStringT* p0, CStringT* p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringMidCount", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal unsafe static extern x* StringMid(x* p0, x* p1, int p2, int p3);
+	internal unsafe static extern CStringT* StringMid(CStringT* p0, CStringT* p1, int p2, int p3);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringLeft", SetLastError = true)]
-	internal unsafe static extern x* StringLeft(x* p0, x* p1, int p2);
+	internal unsafe static extern CStringT* StringLeft(CStringT* p0, CStringT* p1, int p2);
 
 	[DllImport("mfc", CallingConvention = CallingConvention.StdCall, EntryPoint = "MultiByteToWideChar", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -754,7 +754,7 @@ internal partial class Module1
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringConstructCopy", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern x* StringConstruct(x* p0, x* p1);
+	internal unsafe static extern CStringT* StringConstruct(CStringT* p0, CStringT* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "FileDestruct", SetLastError = true)]
@@ -769,7 +769,7 @@ internal partial class Module1
 	[DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "SimpleStringEmpty", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void SimpleStringEmpty(w* p0);
+	internal unsafe static extern void SimpleStringEmpty(CSimpleStringT* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -803,13 +803,13 @@ internal partial class Module1
 		DDX_Control(pDX, 1, (CWnd*)((byte*)p + 380));
 		DDX_Control(pDX, 1144, (CWnd*)((byte*)p + 496));
 		DDX_Check(pDX, 1323, (int*)((byte*)p + 612));
-		DDX_CBString(pDX, 1086, (x*)((byte*)p + 616));
+		DDX_CBString(pDX, 1086, (CStringT*)((byte*)p + 616));
 		DDX_CBIndex(pDX, 1322, (int*)((byte*)p + 620));
 		DDX_Check(pDX, 1012, (int*)((byte*)p + 624));
 		DDX_Check(pDX, 1386, (int*)((byte*)p + 628));
 		DDX_Check(pDX, 1409, (int*)((byte*)p + 632));
 		DDX_Control(pDX, 1386, (CWnd*)((byte*)p + 640));
-		DDX_Text(pDX, 1410, (x*)((byte*)p + 636));
+		DDX_Text(pDX, 1410, (CStringT*)((byte*)p + 636));
 		DDX_Control(pDX, 1409, (CWnd*)((byte*)p + 756));
 		DDX_Control(pDX, 1410, (CWnd*)((byte*)p + 872));
 	}
@@ -831,7 +831,7 @@ internal partial class Module1
 		WndEnableWindow((CWnd*)((byte*)p + 496), enable);
 
 		// OK needs both a selected type (index >= 0) and a non-empty archive name.
-		enable = (*(int*)((byte*)p + 620) >= 0 && !StringIsEmpty((w*)((byte*)p + 616))) ? 1 : 0;
+		enable = (*(int*)((byte*)p + 620) >= 0 && !StringIsEmpty((CSimpleStringT*)((byte*)p + 616))) ? 1 : 0;
 		WndEnableWindow((CWnd*)((byte*)p + 380), enable);
 
 		archiveType = *(int*)((byte*)p + 620);
@@ -871,7 +871,7 @@ internal partial class Module1
 			// The chosen list entry is copied into the name member and pushed back with
 			// UpdateData(FALSE). During a selection change the combo's edit text does not yet show
 			// the new entry, so a later UpdateData(TRUE) would otherwise read the old text.
-			ComboGetLBText((CComboBox*)((byte*)p + 148), num, (x*)((byte*)p + 616));
+			ComboGetLBText((CComboBox*)((byte*)p + 148), num, (CStringT*)((byte*)p + 616));
 			WndUpdateData((CWnd*)p, 0);
 		}
 		// This runs whether or not there is a selection, so the controls always reflect the
@@ -1383,9 +1383,9 @@ internal partial class Module1
 		DDX_Check(pDX, 1018, (int*)((byte*)p + 520));
 		DDX_Check(pDX, 1247, (int*)((byte*)p + 528));
 		DDX_Check(pDX, 1254, (int*)((byte*)p + 532));
-		DDX_Text(pDX, 1255, (x*)((byte*)p + 536));
+		DDX_Text(pDX, 1255, (CStringT*)((byte*)p + 536));
 		DDX_Check(pDX, 1258, (int*)((byte*)p + 540));
-		DDX_Text(pDX, 1339, (x*)((byte*)p + 544));
+		DDX_Text(pDX, 1339, (CStringT*)((byte*)p + 544));
 		DDX_Control(pDX, 1339, (CWnd*)((byte*)p + 548));
 		DDX_Control(pDX, 1425, (CWnd*)((byte*)p + 664));
 		DDX_Control(pDX, 1460, (CWnd*)((byte*)p + 780));
@@ -1427,9 +1427,9 @@ internal partial class Module1
 		Settings.Current.AutoSaveCDs = *(int*)((byte*)p + 1024) != 0;
 		Settings.Current.AutoDateToday = *(int*)((byte*)p + 528) != 0;
 		Settings.Current.SamplerUseFixedArtist = *(int*)((byte*)p + 532) != 0;
-		Settings.Current.SamplerFixedArtistText = new string(StringGetText((w*)((byte*)p + 536)));
+		Settings.Current.SamplerFixedArtistText = new string(StringGetText((CSimpleStringT*)((byte*)p + 536)));
 		Settings.Current.NoDuplicateArchiveNumbers = *(int*)((byte*)p + 540) != 0;
-		Settings.Current.AutoBackupDirectory = new string(StringGetText((w*)((byte*)p + 544)));
+		Settings.Current.AutoBackupDirectory = new string(StringGetText((CSimpleStringT*)((byte*)p + 544)));
 		Settings.Current.FreeArchiveNumberSearchWithGaps = *(int*)((byte*)p + 1032) != 0;
 		// Message 327 is CB_GETCURSEL on the combo handle inside the control at offset 780 (handle
 		// at 780 + 32). It yields -1 when nothing is selected, and that -1 is stored as is.
@@ -1495,7 +1495,7 @@ internal partial class Module1
 		DDX_Check(pDX, 1132, (int*)((byte*)p + 168));
 		DDX_Check(pDX, 1389, (int*)((byte*)p + 172));
 		DDX_Check(pDX, 1012, (int*)((byte*)p + 176));
-		DDX_Text(pDX, 1402, (x*)((byte*)p + 180));
+		DDX_Text(pDX, 1402, (CStringT*)((byte*)p + 180));
 		DDX_Check(pDX, 1133, (int*)((byte*)p + 184));
 		DDX_Check(pDX, 1134, (int*)((byte*)p + 188));
 		DDX_Check(pDX, 1013, (int*)((byte*)p + 192));
@@ -1510,7 +1510,7 @@ internal partial class Module1
 		Settings.Current.ShowSplashScreen = *(int*)((byte*)p + 168) != 0;
 		Settings.Current.AutoCheckNewVersion = *(int*)((byte*)p + 172) != 0;
 		Settings.Current.AutoCheckAnnouncement = *(int*)((byte*)p + 176) != 0;
-		Settings.Current.DefaultCDCoverPath = new string(StringGetText((w*)((byte*)p + 180)));
+		Settings.Current.DefaultCDCoverPath = new string(StringGetText((CSimpleStringT*)((byte*)p + 180)));
 		Settings.Current.UseMCI = *(int*)((byte*)p + 184) != 0;
 		Settings.Current.DisableCDText = *(int*)((byte*)p + 188) != 0;
 		Settings.Current.DisableScreenSaver = *(int*)((byte*)p + 192) != 0;
@@ -1768,7 +1768,7 @@ internal partial class Module1
 	{
 		DDX_Control(pDX, 1012, (CWnd*)((byte*)p + 168));
 		DDX_Control(pDX, 1678, (CWnd*)((byte*)p + 284));
-		DDX_Text(pDX, 1678, (x*)((byte*)p + 400));
+		DDX_Text(pDX, 1678, (CStringT*)((byte*)p + 400));
 		DDX_Check(pDX, 1012, (int*)((byte*)p + 404));
 		DDX_Control(pDX, 1001, (CWnd*)((byte*)p + 408));
 		DDX_Control(pDX, 1002, (CWnd*)((byte*)p + 524));
@@ -1791,7 +1791,7 @@ internal partial class Module1
 		PropertyPageOnOK((CPropertyPage*)p);
 		Settings.Current.ScrobbleActive = *(int*)((byte*)p + 640) != 0;
 		Settings.Current.PartyModusEnablePassword = *(int*)((byte*)p + 404) != 0;
-		Settings.Current.PartyModusPassword = new string(StringGetText((w*)((byte*)p + 400)));
+		Settings.Current.PartyModusPassword = new string(StringGetText((CSimpleStringT*)((byte*)p + 400)));
 		Settings.Current.PartyModeAllowPlayNext = *(int*)((byte*)p + 876) != 0;
 		Settings.Current.PartyModeAllowPlayLast = *(int*)((byte*)p + 880) != 0;
 	}
@@ -1836,10 +1836,10 @@ internal partial class Module1
 
 	internal unsafe static void HTMLExportDlgDoDataExchange(CHTMLExportDlg* p, CDataExchange* pDX)
 	{
-		DDX_Text(pDX, 1487, (x*)((byte*)p + 148));
-		DDX_Text(pDX, 1488, (x*)((byte*)p + 152));
-		DDX_Text(pDX, 1230, (x*)((byte*)p + 156));
-		DDX_Text(pDX, 1150, (x*)((byte*)p + 160));
+		DDX_Text(pDX, 1487, (CStringT*)((byte*)p + 148));
+		DDX_Text(pDX, 1488, (CStringT*)((byte*)p + 152));
+		DDX_Text(pDX, 1230, (CStringT*)((byte*)p + 156));
+		DDX_Text(pDX, 1150, (CStringT*)((byte*)p + 160));
 		DDX_Check(pDX, 1612, (int*)((byte*)p + 180));
 		DDX_Control(pDX, 1, (CWnd*)((byte*)p + 184));
 	}
@@ -1854,14 +1854,14 @@ internal partial class Module1
 		WndUpdateData((CWnd*)p, 1);
 		// OK needs both the text at 152 and the text at 148 to be non-empty. The same test is used
 		// for the title and file name changes so either edit keeps it current.
-		int enable = (!StringIsEmpty((w*)((byte*)p + 152)) && !StringIsEmpty((w*)((byte*)p + 148))) ? 1 : 0;
+		int enable = (!StringIsEmpty((CSimpleStringT*)((byte*)p + 152)) && !StringIsEmpty((CSimpleStringT*)((byte*)p + 148))) ? 1 : 0;
 		WndEnableWindow((CWnd*)((byte*)p + 184), enable);
 	}
 
 	internal unsafe static void HTMLExportDlgOnChangeFilename(CHTMLExportDlg* p)
 	{
 		WndUpdateData((CWnd*)p, 1);
-		int enable = (!StringIsEmpty((w*)((byte*)p + 152)) && !StringIsEmpty((w*)((byte*)p + 148))) ? 1 : 0;
+		int enable = (!StringIsEmpty((CSimpleStringT*)((byte*)p + 152)) && !StringIsEmpty((CSimpleStringT*)((byte*)p + 148))) ? 1 : 0;
 		WndEnableWindow((CWnd*)((byte*)p + 184), enable);
 	}
 
@@ -1944,7 +1944,7 @@ internal partial class Module1
 		DDX_Control(pDX, 1353, (CWnd*)((byte*)p + 380));
 		DDX_Control(pDX, 1354, (CWnd*)((byte*)p + 496));
 		DDX_Radio(pDX, 1353, (int*)((byte*)p + 612));
-		DDX_Text(pDX, 1355, (x*)((byte*)p + 616));
+		DDX_Text(pDX, 1355, (CStringT*)((byte*)p + 616));
 		DDX_Text(pDX, 1401, (int*)((byte*)p + 620));
 	}
 
@@ -2007,11 +2007,11 @@ internal partial class Module1
 	{
 		DDX_Control(pDX, 1334, (CWnd*)((byte*)p + 168));
 		DDX_Control(pDX, 1333, (CWnd*)((byte*)p + 284));
-		DDX_Text(pDX, 1331, (x*)((byte*)p + 400));
-		DDX_Text(pDX, 1160, (x*)((byte*)p + 404));
-		DDX_Text(pDX, 1335, (x*)((byte*)p + 408));
-		DDX_Text(pDX, 1336, (x*)((byte*)p + 412));
-		DDX_Text(pDX, 1016, (x*)((byte*)p + 416));
+		DDX_Text(pDX, 1331, (CStringT*)((byte*)p + 400));
+		DDX_Text(pDX, 1160, (CStringT*)((byte*)p + 404));
+		DDX_Text(pDX, 1335, (CStringT*)((byte*)p + 408));
+		DDX_Text(pDX, 1336, (CStringT*)((byte*)p + 412));
+		DDX_Text(pDX, 1016, (CStringT*)((byte*)p + 416));
 	}
 
 	internal unsafe static AFX_MSGMAP* OptionsPlugInsPageGetMessageMap(COptionsPlugInsPage* p)
@@ -2092,14 +2092,14 @@ internal partial class Module1
 	{
 		DDX_Control(pDX, 1406, (CWnd*)((byte*)p + 168));
 		DDX_Control(pDX, 1407, (CWnd*)((byte*)p + 284));
-		DDX_Text(pDX, 1111, (x*)((byte*)p + 400));
+		DDX_Text(pDX, 1111, (CStringT*)((byte*)p + 400));
 		DDX_Check(pDX, 1411, (int*)((byte*)p + 404));
 		DDX_Control(pDX, 1479, (CWnd*)((byte*)p + 408));
 		DDX_Control(pDX, 1480, (CWnd*)((byte*)p + 524));
 		DDX_Control(pDX, 1481, (CWnd*)((byte*)p + 640));
 		DDX_Check(pDX, 1626, (int*)((byte*)p + 756));
 		DDX_Control(pDX, 1627, (CWnd*)((byte*)p + 760));
-		DDX_Text(pDX, 1627, (x*)((byte*)p + 876));
+		DDX_Text(pDX, 1627, (CStringT*)((byte*)p + 876));
 		DDX_Check(pDX, 1628, (int*)((byte*)p + 880));
 		DDX_Control(pDX, 1628, (CWnd*)((byte*)p + 884));
 	}
@@ -2125,7 +2125,7 @@ internal partial class Module1
 		int preListenDevice = SendMessageW(*(HWND__**)((byte*)p + 672), 327u, 0u, 0);
 		Settings.Current.OutputDevicePreListen = preListenDevice;
 		Settings.Current.DetectTrackInfoFromFilename = *(int*)((byte*)p + 756) != 0;
-		Settings.Current.DetectTrackInfoDelimiter = new string(StringGetText((w*)((byte*)p + 876)));
+		Settings.Current.DetectTrackInfoDelimiter = new string(StringGetText((CSimpleStringT*)((byte*)p + 876)));
 		Settings.Current.DeleteLeadingNumbers = *(int*)((byte*)p + 880) != 0;
 		// The base OnOK runs last here, after the settings are written, unlike the database and
 		// play pages.

@@ -12,17 +12,17 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringSetAt", SetLastError = true)]
-    internal unsafe static extern void StringSetAt(w* p0, int p1, [MarshalAs(UnmanagedType.U2)] char p2);
+    internal unsafe static extern void StringSetAt(CSimpleStringT* p0, int p1, [MarshalAs(UnmanagedType.U2)] char p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringDelete", SetLastError = true)]
-    internal unsafe static extern int StringDelete(x* p0, int p1, int p2);
+    internal unsafe static extern int StringDelete(CStringT* p0, int p1, int p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringCompare", SetLastError = true)]
-    internal unsafe static extern int StringCompare(x* p0, char* p1);
+    internal unsafe static extern int StringCompare(CStringT* p0, char* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -32,7 +32,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("mfc", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringArraySetAtGrow", SetLastError = true)]
-    internal unsafe static extern void StringArraySetAtGrow(CStringArray* p0, int p1, x* p2);
+    internal unsafe static extern void StringArraySetAtGrow(CStringArray* p0, int p1, CStringT* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]

@@ -73,7 +73,7 @@ internal partial class Module1
         WinAppConstruct((CWinApp*)a, null);
         for (int offset = 464; offset <= 508; offset += 4)
         {
-            StringConstruct((x*)((IntPtr)a + offset));
+            StringConstruct((CStringT*)((IntPtr)a + offset));
         }
         return a;
     }
@@ -82,7 +82,7 @@ internal partial class Module1
     {
         for (int offset = 464; offset <= 508; offset += 4)
         {
-            StringDestruct((x*)((IntPtr)a + offset));
+            StringDestruct((CStringT*)((IntPtr)a + offset));
         }
         WinAppDestruct((CWinApp*)a);
     }
@@ -119,7 +119,7 @@ internal partial class Module1
     internal unsafe static void DestructHyperlinkStatic(CHyperlinkStatic* a)
     {
         GdiObjectDeleteObject((CGdiObject*)((IntPtr)a + 124));
-        StringDestruct((x*)((IntPtr)a + 116));
+        StringDestruct((CStringT*)((IntPtr)a + 116));
         StaticDestruct((CStatic*)a);
     }
 
@@ -145,7 +145,7 @@ internal partial class Module1
     internal unsafe static void DestructMatrixCtrl(CMatrixCtrl* a)
     {
         GdiObjectDeleteObject((CGdiObject*)((IntPtr)a + 4468));
-        StringDestruct((x*)((IntPtr)a + 4412));
+        StringDestruct((CStringT*)((IntPtr)a + 4412));
         WndDestruct((CWnd*)a);
     }
 
@@ -244,10 +244,10 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int ErrorResBox(int nType, uint nID)
     {
-        x message;
+        CStringT message;
         StringConstruct(&message);
         StringLoad(&message, nID);
-        int result = AfxMessageBox(StringGetText((w*)&message), (uint)nType | 16u, nID);
+        int result = AfxMessageBox(StringGetText((CSimpleStringT*)&message), (uint)nType | 16u, nID);
         StringDestruct(&message);
         return result;
     }

@@ -45,30 +45,30 @@ internal partial class Module1
         return *(int*)((IntPtr)a + 8);
     }
 
-    internal unsafe static  cf* ElementAtString(CStringArray* a, int nIndex)
+    internal unsafe static  CStringT* ElementAtString(CStringArray* a, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((IntPtr)a + 8))
         {
-            return (cf*)(nIndex * 4 + *(int*)((IntPtr)a + 4));
+            return (CStringT*)(nIndex * 4 + *(int*)((IntPtr)a + 4));
         }
         else
         {
             AfxThrowInvalidArgException();
         }
-        return default(cf*);
+        return default(CStringT*);
     }
 
-    internal unsafe static  cf* GetAtString(CStringArray* a, int nIndex)
+    internal unsafe static  CStringT* GetAtString(CStringArray* a, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((IntPtr)a + 8))
         {
-            return (cf*)(nIndex * 4 + *(int*)((IntPtr)a + 4));
+            return (CStringT*)(nIndex * 4 + *(int*)((IntPtr)a + 4));
         }
         else
         {
             AfxThrowInvalidArgException();
         }
-        return default(cf*);
+        return default(CStringT*);
     }
 
     internal unsafe static  int GetStringCount(CStringArray* a)
@@ -439,10 +439,10 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static  bool StringsDiffer(cf* str1, cf* str2)
+    internal unsafe static  bool StringsDiffer(CStringT* str1, CStringT* str2)
     {
         sbyte result;
-        if (StringCompare(str1, StringGetText((ao*)str2)) == 0)
+        if (StringCompare(str1, StringGetText((CSimpleStringT*)str2)) == 0)
         {
             result = 0;
         }
@@ -496,7 +496,7 @@ internal partial class Module1
     internal unsafe static  void InitHyperlinkStatic(CHyperlinkStatic* a)
     {
         WndModifyStyle((CWnd*)a, 0u, 256u, 1u);
-        WndGetWindowText((CWnd*)a, (cf*)((IntPtr)a + 116));
+        WndGetWindowText((CWnd*)a, (CStringT*)((IntPtr)a + 116));
         *(sbyte*)((IntPtr)a + 142) = 0;
         WndPreSubclassWindow((CWnd*)a);
     }
@@ -617,7 +617,7 @@ internal partial class Module1
 
     internal unsafe static  void SetMatrixCredits(CMatrixCtrl* a, char* lpszCredits)
     {
-        StringAssign((cf*)((IntPtr)a + 4412), lpszCredits);
+        StringAssign((CStringT*)((IntPtr)a + 4412), lpszCredits);
     }
 
     internal unsafe static  void OnTimerDefault(CWnd* a, uint nIDEvent)
@@ -855,15 +855,15 @@ internal partial class Module1
     {
         int offset = Event * 4 + 464;
         CWinApp* app = *(CWinApp**)((IntPtr)AfxGetModuleState() + 4);
-        if (StringGetAt((ao*)((IntPtr)app + offset), 0) != 0)
+        if (StringGetAt((CSimpleStringT*)((IntPtr)app + offset), 0) != 0)
         {
             if (Event == 11)
             {
-                PlaySoundW(StringGetText((ao*)(*(int*)((IntPtr)AfxGetModuleState() + 4) + 508)), 0, 131090u);
+                PlaySoundW(StringGetText((CSimpleStringT*)(*(int*)((IntPtr)AfxGetModuleState() + 4) + 508)), 0, 131090u);
                 return;
             }
             CWinApp* currentApp = *(CWinApp**)((IntPtr)AfxGetModuleState() + 4);
-            PlaySoundW(StringGetText((ao*)((IntPtr)currentApp + offset)), 0, 131091u);
+            PlaySoundW(StringGetText((CSimpleStringT*)((IntPtr)currentApp + offset)), 0, 131091u);
         }
     }
 
@@ -940,24 +940,24 @@ internal partial class Module1
     /// <summary>
     /// Replaces every '.' with ',' in place. The length is re-read on each pass.
     /// </summary>
-    internal unsafe static  void DotsToCommas(cf* sValue)
+    internal unsafe static  void DotsToCommas(CStringT* sValue)
     {
-        for (int i = 0; i < StringGetLength((ao*)sValue); i = i+ 1)
+        for (int i = 0; i < StringGetLength((CSimpleStringT*)sValue); i = i+ 1)
         {
-            if (StringGetAt((ao*)sValue, i) == '.')
+            if (StringGetAt((CSimpleStringT*)sValue, i) == '.')
             {
-                StringSetAt((ao*)sValue, i, ',');
+                StringSetAt((CSimpleStringT*)sValue, i, ',');
             }
         }
     }
 
-    internal unsafe static  void CommasToDots(cf* sValue)
+    internal unsafe static  void CommasToDots(CStringT* sValue)
     {
-        for (int i = 0; i < StringGetLength((ao*)sValue); i = i + 1)
+        for (int i = 0; i < StringGetLength((CSimpleStringT*)sValue); i = i + 1)
         {
-            if (StringGetAt((ao*)sValue, i) == ',')
+            if (StringGetAt((CSimpleStringT*)sValue, i) == ',')
             {
-                StringSetAt((ao*)sValue, i, '.');
+                StringSetAt((CSimpleStringT*)sValue, i, '.');
             }
         }
     }
@@ -966,12 +966,12 @@ internal partial class Module1
     /// Deletes at index i without advancing, because the next character has shifted into slot i.
     /// Bytes of 127 and above are kept even when they are not alphanumeric.
     /// </summary>
-    internal unsafe static  void RemoveNonAlphanumerics(cf* sString)
+    internal unsafe static  void RemoveNonAlphanumerics(CStringT* sString)
     {
         int i = 0;
-        while (i < StringGetLength((ao*)sString))
+        while (i < StringGetLength((CSimpleStringT*)sString))
         {
-            if (isalnum((byte)StringGetAt((ao*)sString, i)) == 0 && (byte)StringGetAt((ao*)sString, i) < 127u)
+            if (isalnum((byte)StringGetAt((CSimpleStringT*)sString, i)) == 0 && (byte)StringGetAt((CSimpleStringT*)sString, i) < 127u)
             {
                 StringDelete(sString, i, 1);
             }
@@ -983,7 +983,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static  bool StringsDiffer(cf* str1, char* psz2)
+    internal unsafe static  bool StringsDiffer(CStringT* str1, char* psz2)
     {
         sbyte result;
         if (StringCompare(str1, psz2) == 0)
@@ -1024,10 +1024,10 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static  bool StringsEqual(cf* str1, cf* str2)
+    internal unsafe static  bool StringsEqual(CStringT* str1, CStringT* str2)
     {
         sbyte result;
-        if (StringCompare(str1, StringGetText((ao*)str2)) == 0)
+        if (StringCompare(str1, StringGetText((CSimpleStringT*)str2)) == 0)
         {
             result = 1;
         }
@@ -1083,7 +1083,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static  int AddString(CStringArray* a, cf* newElement)
+    internal unsafe static  int AddString(CStringArray* a, CStringT* newElement)
     {
         int index = *(int*)((IntPtr)a + 8);
         StringArraySetAtGrow(a, index, newElement);

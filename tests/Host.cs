@@ -58,11 +58,11 @@ internal static unsafe class Host
     /// </summary>
     public static CDataExchange Exchange(void* dialog, bool save) => new CDataExchange { m_bSaveAndValidate = save ? 1 : 0, m_pDlgWnd = (CWnd*)dialog };
 
-    public static string String(void* s) => new string(Module1.StringGetText((ATL.w*)s));
+    public static string String(void* s) => new string(Module1.StringGetText((ATL.CSimpleStringT*)s));
 
-    public static ATL.x* NewString(string text)
+    public static ATL.CStringT* NewString(string text)
     {
-        ATL.x* s = Module1.StringConstruct((ATL.x*)Module1.AllocateMemory(4u));
+        ATL.CStringT* s = Module1.StringConstruct((ATL.CStringT*)Module1.AllocateMemory(4u));
         Module1.AssignString(s, text);
         return s;
     }

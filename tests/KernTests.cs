@@ -105,12 +105,12 @@ public unsafe class KernTests
     [Fact]
     public void TextAndArrayHelpers_EditStringsAndKeepCounts()
     {
-        x* number = Host.NewString("1.5.2");
+        CStringT* number = Host.NewString("1.5.2");
         Module1.DotsToCommas(number);
         Assert.Equal("1,5,2", Host.String(number));
         Module1.CommasToDots(number);
         Assert.Equal("1.5.2", Host.String(number));
-        x* text = Host.NewString("A-b c!\u00e9");
+        CStringT* text = Host.NewString("A-b c!\u00e9");
         Module1.RemoveNonAlphanumerics(text);
         Assert.Equal("Abc\u00e9", Host.String(text));
         Assert.True(Module1.StringsEqual(Host.NewString("same"), Host.NewString("same")));
@@ -250,8 +250,8 @@ public unsafe class KernTests
         CObject* app = Module1.CreateWinAppBaseObject();
         fixed (char* ding = "ding.wav", bye = "bye.wav")
         {
-            Module1.StringAssign((x*)((byte*)app + 464 + 3 * 4), ding);
-            Module1.StringAssign((x*)((byte*)app + 508), bye);
+            Module1.StringAssign((CStringT*)((byte*)app + 464 + 3 * 4), ding);
+            Module1.StringAssign((CStringT*)((byte*)app + 508), bye);
         }
         uint flags;
         Module1.PlaySoundEvent(3);

@@ -429,7 +429,7 @@ public unsafe class PagesTests
 
     private static string Entry(void* page, int offset, int index)
     {
-        x* text = Module1.StringConstruct((x*)Module1.AllocateMemory(4u));
+        CStringT* text = Module1.StringConstruct((CStringT*)Module1.AllocateMemory(4u));
         Module1.ListBoxGetText((CListBox*)((byte*)page + offset), index, text);
         return Host.String(text);
     }

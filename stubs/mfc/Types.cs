@@ -98,8 +98,8 @@ internal unsafe struct AFX_MSGMAP_ENTRY
 
 namespace ATL
 {
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct x { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct w { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CStringT { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CSimpleStringT { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct IAtlStringMgr { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CComBSTR { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CTime { }
