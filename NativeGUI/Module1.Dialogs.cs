@@ -1131,7 +1131,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal unsafe static bl* ConditionRootConstruct(bl* p)
+	internal unsafe static ConditionRoot* ConditionRootConstruct(ConditionRoot* p)
 	{
 		*(IntPtr*)p = (IntPtr)GCHandle.Alloc(null);
 		return p;
@@ -1139,7 +1139,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void ConditionRootDestruct(bl* p)
+	internal unsafe static void ConditionRootDestruct(ConditionRoot* p)
 	{
 		// Destruct must be called exactly once per Construct. Freeing twice or reading after Free
 		// fails because the slot is zeroed and the handle is gone.
@@ -1150,7 +1150,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static bl* ConditionRootAssign(bl* p, Condition t)
+	internal unsafe static ConditionRoot* ConditionRootAssign(ConditionRoot* p, Condition t)
 	{
 		GCHandle handle = (GCHandle)(*(IntPtr*)p);
 		handle.Target = t;
@@ -1158,7 +1158,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static Condition ConditionRootGet(bl* p)
+	internal unsafe static Condition ConditionRootGet(ConditionRoot* p)
 	{
 		// The cast fails if the handle's target holds an object of another type. A null target
 		// returns null.
@@ -1166,14 +1166,14 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static Condition ConditionRootDeref(bl* p)
+	internal unsafe static Condition ConditionRootDeref(ConditionRoot* p)
 	{
 		return (Condition)((GCHandle)(*(IntPtr*)p)).Target;
 	}
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal unsafe static bm* SortFieldsRootConstruct(bm* p)
+	internal unsafe static SortFieldsRoot* SortFieldsRootConstruct(SortFieldsRoot* p)
 	{
 		*(IntPtr*)p = (IntPtr)GCHandle.Alloc(null);
 		return p;
@@ -1181,7 +1181,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void SortFieldsRootDestruct(bm* p)
+	internal unsafe static void SortFieldsRootDestruct(SortFieldsRoot* p)
 	{
 		GCHandle handle = (GCHandle)(*(IntPtr*)p);
 		handle.Free();
@@ -1190,7 +1190,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static bm* SortFieldsRootAssign(bm* p, SortFieldCollection t)
+	internal unsafe static SortFieldsRoot* SortFieldsRootAssign(SortFieldsRoot* p, SortFieldCollection t)
 	{
 		GCHandle handle = (GCHandle)(*(IntPtr*)p);
 		handle.Target = t;
@@ -1198,25 +1198,25 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static SortFieldCollection SortFieldsRootGet(bm* p)
+	internal unsafe static SortFieldCollection SortFieldsRootGet(SortFieldsRoot* p)
 	{
 		return (SortFieldCollection)((GCHandle)(*(IntPtr*)p)).Target;
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static SortFieldCollection SortFieldsRootDeref(bm* p)
+	internal unsafe static SortFieldCollection SortFieldsRootDeref(SortFieldsRoot* p)
 	{
 		return (SortFieldCollection)((GCHandle)(*(IntPtr*)p)).Target;
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static DataBase DataBaseRootGet(bn* p)
+	internal unsafe static DataBase DataBaseRootGet(DataBaseRoot* p)
 	{
 		return (DataBase)((GCHandle)(*(IntPtr*)p)).Target;
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static DataBase DataBaseRootDeref(bn* p)
+	internal unsafe static DataBase DataBaseRootDeref(DataBaseRoot* p)
 	{
 		return (DataBase)((GCHandle)(*(IntPtr*)p)).Target;
 	}
@@ -1282,7 +1282,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal unsafe static bn* DataBaseRootConstruct(bn* p)
+	internal unsafe static DataBaseRoot* DataBaseRootConstruct(DataBaseRoot* p)
 	{
 		*(IntPtr*)p = (IntPtr)GCHandle.Alloc(null);
 		return p;
@@ -1290,7 +1290,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void DataBaseRootDestruct(bn* p)
+	internal unsafe static void DataBaseRootDestruct(DataBaseRoot* p)
 	{
 		GCHandle handle = (GCHandle)(*(IntPtr*)p);
 		handle.Free();
@@ -1299,7 +1299,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static bn* DataBaseRootAssign(bn* p, DataBase t)
+	internal unsafe static DataBaseRoot* DataBaseRootAssign(DataBaseRoot* p, DataBase t)
 	{
 		GCHandle handle = (GCHandle)(*(IntPtr*)p);
 		handle.Target = t;

@@ -24,7 +24,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 176)] internal struct CNativeGUIApp { }
 [StructLayout(LayoutKind.Sequential, Size = 1572)] internal struct CGridListCtrl { }
 [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct CFieldList { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bl { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bm { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bn { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ConditionRoot { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SortFieldsRoot { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DataBaseRoot { }
 [StructLayout(LayoutKind.Sequential, Size = 428)] public struct CUploadDownloadCDsDlg { }

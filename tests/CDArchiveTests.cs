@@ -131,9 +131,9 @@ public class CDArchiveTests
         Condition condition = new Condition();
         SortFieldCollection sortFields = new SortFieldCollection();
         DataBase dataBase = new DataBase();
-        bl* conditionRoot = Module1.ConditionRootConstruct((bl*)Module1.AllocateMemory(8u));
-        bm* sortRoot = Module1.SortFieldsRootConstruct((bm*)Module1.AllocateMemory(8u));
-        bn* dataBaseRoot = Module1.DataBaseRootConstruct((bn*)Module1.AllocateMemory(8u));
+        ConditionRoot* conditionRoot = Module1.ConditionRootConstruct((ConditionRoot*)Module1.AllocateMemory(8u));
+        SortFieldsRoot* sortRoot = Module1.SortFieldsRootConstruct((SortFieldsRoot*)Module1.AllocateMemory(8u));
+        DataBaseRoot* dataBaseRoot = Module1.DataBaseRootConstruct((DataBaseRoot*)Module1.AllocateMemory(8u));
         Assert.Null(Module1.ConditionRootGet(conditionRoot));
 
         Module1.ConditionRootAssign(conditionRoot, condition);
