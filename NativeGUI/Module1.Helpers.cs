@@ -1003,19 +1003,19 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static  IShellLinkW* GetShellLink(fg* a)
+    internal unsafe static  IShellLinkW* GetShellLink(CComPtr<IShellLinkW>* a)
     {
         return *(IShellLinkW**)a;
     }
 
-    internal unsafe static  IShellLinkW** GetShellLinkAddress(fg* a)
+    internal unsafe static  IShellLinkW** GetShellLinkAddress(CComPtr<IShellLinkW>* a)
     {
         return (IShellLinkW**)a;
     }
 
-    internal unsafe static  fh* GetShellLinkAccessor(fg* a)
+    internal unsafe static  _NoAddRefReleaseOnCComPtr<IShellLinkW>* GetShellLinkAccessor(CComPtr<IShellLinkW>* a)
     {
-        return *(fh**)a;
+        return *(_NoAddRefReleaseOnCComPtr<IShellLinkW>**)a;
     }
 
     internal unsafe static  fj* DereferenceFi(fi* a)
@@ -1038,7 +1038,7 @@ internal partial class Module1
         return result != 0;
     }
 
-    internal unsafe static  fg* ClearFgPointer(fg* a)
+    internal unsafe static  CComPtr<IShellLinkW>* ClearShellLinkPointer(CComPtr<IShellLinkW>* a)
     {
         *(int*)a = 0;
         return a;

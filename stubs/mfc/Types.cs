@@ -105,8 +105,8 @@ namespace ATL
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CTime { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct fd { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ff { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct fg { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct fh { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CComPtr<T> { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _NoAddRefReleaseOnCComPtr<T> { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct fi { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct fj { }
 
