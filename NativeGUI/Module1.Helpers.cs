@@ -291,7 +291,7 @@ internal partial class Module1
         {
             delete(a);
         }
-        return (int*)a;
+        return a;
     }
 
     /// <summary>
@@ -441,16 +441,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static  bool StringsDiffer(CStringT* str1, CStringT* str2)
     {
-        sbyte result;
-        if (StringCompare(str1, StringGetText((CSimpleStringT*)str2)) == 0)
-        {
-            result = 0;
-        }
-        else
-        {
-            result = 1;
-        }
-        return result != 0;
+        return StringCompare(str1, StringGetText((CSimpleStringT*)str2)) != 0;
     }
 
     internal unsafe static  int CreateDialogById(CDialog* a, uint nIDTemplate, CWnd* pParentWnd)
@@ -475,7 +466,7 @@ internal partial class Module1
         {
             delete(a);
         }
-        return (int*)a;
+        return a;
     }
 
     internal unsafe static  AFX_MSGMAP* GetHyperlinkMessageMap(CHyperlinkStatic* a)
@@ -587,7 +578,7 @@ internal partial class Module1
         {
             delete(a);
         }
-        return (int*)a;
+        return a;
     }
 
     internal unsafe static  AFX_MSGMAP* GetMatrixMessageMap(CMatrixCtrl* a)
@@ -985,16 +976,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static  bool StringsDiffer(CStringT* str1, char* psz2)
     {
-        sbyte result;
-        if (StringCompare(str1, psz2) == 0)
-        {
-            result = 0;
-        }
-        else
-        {
-            result = 1;
-        }
-        return result != 0;
+        return StringCompare(str1, psz2) != 0;
     }
 
     internal unsafe static  fd* ClearFdPointer(fd* a)
@@ -1026,16 +1008,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static  bool StringsEqual(CStringT* str1, CStringT* str2)
     {
-        sbyte result;
-        if (StringCompare(str1, StringGetText((CSimpleStringT*)str2)) == 0)
-        {
-            result = 1;
-        }
-        else
-        {
-            result = 0;
-        }
-        return result != 0;
+        return StringCompare(str1, StringGetText((CSimpleStringT*)str2)) == 0;
     }
 
     internal unsafe static  CComPtr<IShellLinkW>* ClearShellLinkPointer(CComPtr<IShellLinkW>* a)
@@ -1093,17 +1066,8 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static  bool GetAsSystemTime(COleDateTime* a, _SYSTEMTIME* sysTime)
     {
-        int converted;
         // Converts only when the status at offset 8 is 0 and the Win32 conversion succeeds.
-        if (*(int*)((IntPtr)a + 8) == 0 && VariantTimeToSystemTime(*(double*)((IntPtr)a), sysTime) != 0)
-        {
-            converted = 1;
-        }
-        else
-        {
-            converted = 0;
-        }
-        return converted != 0;
+        return *(int*)((IntPtr)a + 8) == 0 && VariantTimeToSystemTime(*(double*)a, sysTime) != 0;
     }
 
     internal unsafe static  COleDateTime.DateTimeStatus GetDateTimeStatus(COleDateTime* a)
