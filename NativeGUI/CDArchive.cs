@@ -33,21 +33,20 @@ public class CCDArchive
     /// </summary>
     protected bool SearchCDInCDArchiveFile(CDArchiveConfig Archive, CD cd, ref int bCanceled, ref int bError)
     {
-        int num = 0;
         DataBase dataBase = new DataBase();
         // The archive is opened exclusively, and it is closed on both the match and no-match
         // paths. Any new early return must also close it, or the file stays locked.
         dataBase.Open(Archive.ArchiveName, bExclusive: true, bReadOnly: false);
-        CD cDByIdentity = dataBase.GetCDByIdentity(cd.Identity);
-        if (cDByIdentity != null)
+        CD found = dataBase.GetCDByIdentity(cd.Identity);
+        if (found != null)
         {
             // This clears the found record's ID before any data is copied from it.
-            cDByIdentity.ID = 0;
+            found.ID = 0;
             dataBase.Close();
-            cd.Artist = cDByIdentity.Artist;
-            cd.Title = cDByIdentity.Title;
-            cd.Composer = cDByIdentity.Composer;
-            cd.Sampler = cDByIdentity.Sampler;
+            cd.Artist = found.Artist;
+            cd.Title = found.Title;
+            cd.Composer = found.Composer;
+            cd.Sampler = found.Sampler;
             // This runs after the artist copy above, so the fixed sampler artist replaces the
             // archived one.
             if (cd.Sampler && Settings.Current.SamplerUseFixedArtist)
@@ -56,42 +55,42 @@ public class CCDArchive
             }
             // The bound is the archive record's track count, so cd.Tracks must hold at least that
             // many entries. Extra tracks on cd keep their own values.
-            for (num = 0; num < cDByIdentity.NumberOfTracks; num++)
+            for (int track = 0; track < found.NumberOfTracks; track++)
             {
                 // Track artists are copied only for samplers, so other discs keep their existing
                 // track artists.
                 if (cd.Sampler)
                 {
-                    cd.Tracks[num].Artist = cDByIdentity.Tracks[num].Artist;
+                    cd.Tracks[track].Artist = found.Tracks[track].Artist;
                 }
-                cd.Tracks[num].Composer = cDByIdentity.Tracks[num].Composer;
-                cd.Tracks[num].Title = cDByIdentity.Tracks[num].Title;
+                cd.Tracks[track].Composer = found.Tracks[track].Composer;
+                cd.Tracks[track].Title = found.Tracks[track].Title;
                 // Tempo, track comment and lyrics are copied only when their flag is set in
                 // CDArchiveFields.
                 if ((Settings.Current.CDArchiveFields & CDArchiveFields.ARCHIVE_FIELDS_BPM) == CDArchiveFields.ARCHIVE_FIELDS_BPM)
                 {
-                    cd.Tracks[num].Bpm = cDByIdentity.Tracks[num].Bpm;
+                    cd.Tracks[track].Bpm = found.Tracks[track].Bpm;
                 }
                 if ((Settings.Current.CDArchiveFields & CDArchiveFields.ARCHIVE_FIELDS_TRACK_COMMENT) == CDArchiveFields.ARCHIVE_FIELDS_TRACK_COMMENT)
                 {
-                    cd.Tracks[num].Comment = cDByIdentity.Tracks[num].Comment;
+                    cd.Tracks[track].Comment = found.Tracks[track].Comment;
                 }
                 if ((Settings.Current.CDArchiveFields & CDArchiveFields.ARCHIVE_FIELDS_LYRICS) == CDArchiveFields.ARCHIVE_FIELDS_LYRICS)
                 {
-                    cd.Tracks[num].Lyrics = cDByIdentity.Tracks[num].Lyrics;
+                    cd.Tracks[track].Lyrics = found.Tracks[track].Lyrics;
                 }
             }
             if ((Settings.Current.CDArchiveFields & CDArchiveFields.ARCHIVE_FIELDS_CATEGORY) == CDArchiveFields.ARCHIVE_FIELDS_CATEGORY)
             {
-                cd.Category = cDByIdentity.Category;
+                cd.Category = found.Category;
             }
             if ((Settings.Current.CDArchiveFields & CDArchiveFields.ARCHIVE_FIELDS_MEDIUM) == CDArchiveFields.ARCHIVE_FIELDS_MEDIUM)
             {
-                cd.Medium = cDByIdentity.Medium;
+                cd.Medium = found.Medium;
             }
             if ((Settings.Current.CDArchiveFields & CDArchiveFields.ARCHIVE_FIELDS_COMMENT) == CDArchiveFields.ARCHIVE_FIELDS_COMMENT)
             {
-                cd.Comment = cDByIdentity.Comment;
+                cd.Comment = found.Comment;
             }
             return true;
         }

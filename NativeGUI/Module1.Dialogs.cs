@@ -865,13 +865,13 @@ internal partial class Module1
 	{
 		// Message 327 is CB_GETCURSEL, which returns -1 when there is no selection. In that case
 		// the name string is left unchanged.
-		int num = SendMessageW(*(HWND__**)((byte*)p + 180), 327u, 0u, 0);
-		if (num >= 0)
+		int selected = SendMessageW(*(HWND__**)((byte*)p + 180), 327u, 0u, 0);
+		if (selected >= 0)
 		{
 			// The chosen list entry is copied into the name member and pushed back with
 			// UpdateData(FALSE). During a selection change the combo's edit text does not yet show
 			// the new entry, so a later UpdateData(TRUE) would otherwise read the old text.
-			ComboGetLBText((CComboBox*)((byte*)p + 148), num, (CStringT*)((byte*)p + 616));
+			ComboGetLBText((CComboBox*)((byte*)p + 148), selected, (CStringT*)((byte*)p + 616));
 			WndUpdateData((CWnd*)p, 0);
 		}
 		// This runs whether or not there is a selection, so the controls always reflect the
@@ -1714,9 +1714,9 @@ internal partial class Module1
 		// The entries in Settings.Current.CDArchives are swapped through a temporary so each keeps
 		// its configuration. List row n has to match CDArchives[n] for the swap to move the row
 		// the user chose.
-		CDArchiveConfig cDArchiveConfig = Settings.Current.CDArchives[target];
+		CDArchiveConfig swapped = Settings.Current.CDArchives[target];
 		Settings.Current.CDArchives[target] = Settings.Current.CDArchives[selected];
-		Settings.Current.CDArchives[selected] = cDArchiveConfig;
+		Settings.Current.CDArchives[selected] = swapped;
 		// The list is refilled from the swapped settings before the moved row is selected again
 		// with LVIS_SELECTED (2). Selecting first would mark a row that the refill then replaces.
 		OptionsCDArchivPageFillList(p);
@@ -1731,9 +1731,9 @@ internal partial class Module1
 		// the end.
 		int selected = GridListGetSelectedItem((CGridListCtrl*)((byte*)p + 168));
 		int target = selected + 1;
-		CDArchiveConfig cDArchiveConfig = Settings.Current.CDArchives[target];
+		CDArchiveConfig swapped = Settings.Current.CDArchives[target];
 		Settings.Current.CDArchives[target] = Settings.Current.CDArchives[selected];
-		Settings.Current.CDArchives[selected] = cDArchiveConfig;
+		Settings.Current.CDArchives[selected] = swapped;
 		OptionsCDArchivPageFillList(p);
 		ListCtrlSetItemState((CListCtrl*)((byte*)p + 168), target, 2u, 2u);
 		OptionsCDArchivPageUpdateButtons(p);
@@ -2038,10 +2038,10 @@ internal partial class Module1
 	{
 		// Message 336 is CB_SETEDITSEL and is sent only when CB_GETCURSEL returns a valid index.
 		// This does not change the current selection.
-		int num = SendMessageW(*(HWND__**)((byte*)p + 200), 327u, 0u, 0);
-		if (num >= 0)
+		int selected = SendMessageW(*(HWND__**)((byte*)p + 200), 327u, 0u, 0);
+		if (selected >= 0)
 		{
-			SendMessageW(*(HWND__**)((byte*)p + 200), 336u, (uint)num, 0);
+			SendMessageW(*(HWND__**)((byte*)p + 200), 336u, (uint)selected, 0);
 		}
 	}
 
