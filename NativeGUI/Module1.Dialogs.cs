@@ -2036,7 +2036,7 @@ internal partial class Module1
 
 	internal unsafe static void OptionsPlugInsPageOnSelChange(COptionsPlugInsPage* p)
 	{
-		// Message 336 is CB_SETEDITSEL and is sent only when CB_GETCURSEL returns a valid index.
+		// Message 336 is CB_GETITEMDATA and is sent only when CB_GETCURSEL returns a valid index.
 		// This does not change the current selection.
 		int selected = SendMessageW(*(HWND__**)((byte*)p + 200), 327u, 0u, 0);
 		if (selected >= 0)
